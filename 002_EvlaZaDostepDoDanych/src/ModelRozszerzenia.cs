@@ -1,0 +1,87 @@
+using System;
+using EvlaZa.Model;
+namespace EvlaZa.DostepDoDanych
+{
+    public static class ModelRozszerzenia
+    {
+        /// <summary>
+        /// Brak maps to null so it is stored as an empty column; the mapping must stay in step with
+        /// JakoRodzajSprawy.
+        /// </summary>
+        public static char? DajKod(this RodzajSprawy rodzaj)
+        {
+            switch (rodzaj)
+            {
+                case RodzajSprawy.AktWyrządzeniaSzkody: return 'W';
+                case RodzajSprawy.Kontrola: return 'K';
+                case RodzajSprawy.Brak: return null;
+                // Reached only for enum values outside the defined members, e.g. a cast integer.
+                default: throw new ArgumentException(nameof(rodzaj));
+            }
+        }
+        /// <summary>
+        /// Null becomes Brak, the inverse of DajKod; unknown characters throw rather than falling
+        /// back.
+        /// </summary>
+        public static RodzajSprawy JakoRodzajSprawy(this char? kod)
+        {
+            RodzajSprawy rodzaj = RodzajSprawy.Brak;
+            if (kod.HasValue)
+            {
+                switch (kod.Value)
+                {
+                    case 'W': rodzaj = RodzajSprawy.AktWyrządzeniaSzkody; break;
+                    case 'K': rodzaj = RodzajSprawy.Kontrola; break;
+                    default: throw new ArgumentException(nameof(kod));
+                }
+            }
+            return rodzaj;
+        }
+        /// <summary>
+        /// 'K' is also the code for Kontrola; the two are told apart only by which column and
+        /// parser read them.
+        /// </summary>
+        public static char? DajKod(this RodzajMandatu rodzaj)
+        {
+            switch (rodzaj)
+            {
+                case RodzajMandatu.Gotówkowy: return 'G';
+                case RodzajMandatu.Kredytowy: return 'K';
+                case RodzajMandatu.Brak: return null;
+                default: throw new ArgumentException(nameof(rodzaj));
+            }
+        }
+        /// <summary>
+        /// Codes start at 1, so a zero in storage is not a valid permission and UprawnieniaParser
+        /// rejects it.
+        /// </summary>
+        public static int DajKod(this Uprawnienia upr)
+        {
+            switch (upr)
+            {
+                case Uprawnienia.Brak: return 1;
+                case Uprawnienia.PrzeglądanieDanych: return 2;
+                case Uprawnienia.Wszystkie: return 3;
+                default: throw new ArgumentException(nameof(upr));
+            }
+        }
+        /// <summary>
+        /// Null becomes Brak; unknown characters throw, whereas RodzajMandatuParser.Parse returns
+        /// Brak for them.
+        /// </summary>
+        public static RodzajMandatu JakoRodzajMandatu(this char? kod)
+        {
+            RodzajMandatu rodzaj = RodzajMandatu.Brak;
+            if (kod.HasValue)
+            {
+                switch (kod.Value)
+                {
+                    case 'G': rodzaj = RodzajMandatu.Gotówkowy; break;
+                    case 'K': rodzaj = RodzajMandatu.Kredytowy; break;
+                    default: throw new ArgumentException(nameof(kod));
+                }
+            }
+            return rodzaj;
+        }
+    }
+}

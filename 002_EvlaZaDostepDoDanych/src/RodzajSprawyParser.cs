@@ -1,0 +1,32 @@
+using EvlaZa.Model;
+namespace EvlaZa.DostepDoDanych
+{
+    public static class RodzajSprawyParser
+    {
+        /// <summary>
+        /// Null input yields null, but any unrecognised code yields Brak rather than an error,
+        /// unlike JakoRodzajSprawy, which throws on unknown characters.
+        /// </summary>
+        public static RodzajSprawy? Parse(char? kod)
+        {
+            RodzajSprawy? rodzaj = null;
+            if (kod.HasValue)
+            {
+                // Codes come from DajKod, so a code change there is picked up here without edits.
+                if (kod == RodzajSprawy.AktWyrządzeniaSzkody.DajKod())
+                {
+                    rodzaj = RodzajSprawy.AktWyrządzeniaSzkody;
+                }
+                else if (kod == RodzajSprawy.Kontrola.DajKod())
+                {
+                    rodzaj = RodzajSprawy.Kontrola;
+                }
+                else
+                {
+                    rodzaj = RodzajSprawy.Brak;
+                }
+            }
+            return rodzaj;
+        }
+    }
+}
