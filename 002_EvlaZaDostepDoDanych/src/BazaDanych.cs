@@ -976,7 +976,7 @@ namespace EvlaZa.DostepDoDanych
 
 		public MandatZOsoba[] DajMandatyZOsobaWgFiltra(FiltrMandatow filtrMandatow)
 		{
-			if (filtrMandatow.RodzajMandatu != RodzajMandatu.Wszystkie)
+			if (filtrMandatow.RodzajMandatu != RodzajMandatu.Niezdefiniowany)
 			{
 				filtrMandatow._BazaRodzajMandatuKod = filtrMandatow.RodzajMandatu.DajKod();
 			}

@@ -12,9 +12,9 @@ namespace EvlaZa.DostepDoDanych
         {
             switch (rodzaj)
             {
-                case RodzajSprawy.AktWyrządzeniaSzkody: return 'W';
-                case RodzajSprawy.Kontrola: return 'K';
-                case RodzajSprawy.Brak: return null;
+                case RodzajSprawy.Wykroczenie: return 'W';
+                case RodzajSprawy.Karna: return 'K';
+                case RodzajSprawy.Niezdefiniowane: return null;
                 // Reached only for enum values outside the defined members, e.g. a cast integer.
                 default: throw new ArgumentException(nameof(rodzaj));
             }
@@ -25,13 +25,13 @@ namespace EvlaZa.DostepDoDanych
         /// </summary>
         public static RodzajSprawy JakoRodzajSprawy(this char? kod)
         {
-            RodzajSprawy rodzaj = RodzajSprawy.Brak;
+            RodzajSprawy rodzaj = RodzajSprawy.Niezdefiniowane;
             if (kod.HasValue)
             {
                 switch (kod.Value)
                 {
-                    case 'W': rodzaj = RodzajSprawy.AktWyrządzeniaSzkody; break;
-                    case 'K': rodzaj = RodzajSprawy.Kontrola; break;
+                    case 'W': rodzaj = RodzajSprawy.Wykroczenie; break;
+                    case 'K': rodzaj = RodzajSprawy.Karna; break;
                     default: throw new ArgumentException(nameof(kod));
                 }
             }
@@ -45,9 +45,9 @@ namespace EvlaZa.DostepDoDanych
         {
             switch (rodzaj)
             {
-                case RodzajMandatu.Gotówkowy: return 'G';
+                case RodzajMandatu.Gotowkowy: return 'G';
                 case RodzajMandatu.Kredytowy: return 'K';
-                case RodzajMandatu.Brak: return null;
+                case RodzajMandatu.Niezdefiniowany: return null;
                 default: throw new ArgumentException(nameof(rodzaj));
             }
         }
@@ -59,9 +59,9 @@ namespace EvlaZa.DostepDoDanych
         {
             switch (upr)
             {
-                case Uprawnienia.Brak: return 1;
-                case Uprawnienia.PrzeglądanieDanych: return 2;
-                case Uprawnienia.Wszystkie: return 3;
+                case Uprawnienia.Odczyt: return 1;
+                case Uprawnienia.OdczytZapis: return 2;
+                case Uprawnienia.Administrator: return 3;
                 default: throw new ArgumentException(nameof(upr));
             }
         }
@@ -71,12 +71,12 @@ namespace EvlaZa.DostepDoDanych
         /// </summary>
         public static RodzajMandatu JakoRodzajMandatu(this char? kod)
         {
-            RodzajMandatu rodzaj = RodzajMandatu.Brak;
+            RodzajMandatu rodzaj = RodzajMandatu.Niezdefiniowany;
             if (kod.HasValue)
             {
                 switch (kod.Value)
                 {
-                    case 'G': rodzaj = RodzajMandatu.Gotówkowy; break;
+                    case 'G': rodzaj = RodzajMandatu.Gotowkowy; break;
                     case 'K': rodzaj = RodzajMandatu.Kredytowy; break;
                     default: throw new ArgumentException(nameof(kod));
                 }

@@ -14,9 +14,9 @@ namespace EvlaZa.DostepDoDanych
             {
                 // Gotówkowy and Kredytowy codes are compared via DajKod, keeping this parser in
                 // step with the extension mapping.
-                if (kod == RodzajMandatu.Gotówkowy.DajKod())
+                if (kod == RodzajMandatu.Gotowkowy.DajKod())
                 {
-                    rodzaj = RodzajMandatu.Gotówkowy;
+                    rodzaj = RodzajMandatu.Gotowkowy;
                 }
                 else if (kod == RodzajMandatu.Kredytowy.DajKod())
                 {
@@ -24,7 +24,7 @@ namespace EvlaZa.DostepDoDanych
                 }
                 else
                 {
-                    rodzaj = RodzajMandatu.Brak;
+                    rodzaj = RodzajMandatu.Niezdefiniowany;
                 }
             }
             return rodzaj;

@@ -13,17 +13,17 @@ namespace EvlaZa.DostepDoDanych
             if (kod.HasValue)
             {
                 // Codes come from DajKod, so a code change there is picked up here without edits.
-                if (kod == RodzajSprawy.AktWyrządzeniaSzkody.DajKod())
+                if (kod == RodzajSprawy.Wykroczenie.DajKod())
                 {
-                    rodzaj = RodzajSprawy.AktWyrządzeniaSzkody;
+                    rodzaj = RodzajSprawy.Wykroczenie;
                 }
-                else if (kod == RodzajSprawy.Kontrola.DajKod())
+                else if (kod == RodzajSprawy.Karna.DajKod())
                 {
-                    rodzaj = RodzajSprawy.Kontrola;
+                    rodzaj = RodzajSprawy.Karna;
                 }
                 else
                 {
-                    rodzaj = RodzajSprawy.Brak;
+                    rodzaj = RodzajSprawy.Niezdefiniowane;
                 }
             }
             return rodzaj;

@@ -10,17 +10,17 @@ namespace EvlaZa.DostepDoDanych
         /// </summary>
         public static Uprawnienia Parse(int kod)
         {
-            if (kod == Uprawnienia.Brak.DajKod())
+            if (kod == Uprawnienia.Odczyt.DajKod())
             {
-                return Uprawnienia.Brak;
+                return Uprawnienia.Odczyt;
             }
-            else if (kod == Uprawnienia.PrzeglądanieDanych.DajKod())
+            else if (kod == Uprawnienia.OdczytZapis.DajKod())
             {
-                return Uprawnienia.PrzeglądanieDanych;
+                return Uprawnienia.OdczytZapis;
             }
-            else if (kod == Uprawnienia.Wszystkie.DajKod())
+            else if (kod == Uprawnienia.Administrator.DajKod())
             {
-                return Uprawnienia.Wszystkie;
+                return Uprawnienia.Administrator;
             }
             else
             {
