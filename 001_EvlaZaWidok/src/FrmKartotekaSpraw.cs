@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using EvlaZa.Model;
 using EvlaZa.Logika;
 using EvlaZa.DostepDoDanych;
@@ -12,8 +13,175 @@ namespace EvlaZa.Widok
 {
 	public partial class FrmKartotekaSpraw : Form
 	{
+		private KontrolerSlownikow kontroler;
+		private int? wyswietlanaSprawa;
+		private FiltrSpraw filtrSpraw;
+		/// <summary>
+		/// The cases of the last loaded list (in the person view those of every listed person),
+		/// printed by the list's print button.
+		/// </summary>
+		private SprawaSkrot[] wyswietlaneSprawy = new SprawaSkrot[0];
+
+		public FrmKartotekaSpraw()
+		{
+			InitializeComponent();
+			Kontrolki.NarzedziaKontrolek.UstawCzcionkeWgUstawien(this);
+			Kontrolki.NarzedziaKontrolek.WszystkieKontrolkiReadOnly(pnlDaneSprawy, true);
+			Kontrolki.NarzedziaKontrolek.WszystkieKontrolkiReadOnly(pnlDaneOsoby, true);
+			this.kontroler = new KontrolerSlownikow();
+
+			// WgOsob comes first: the Load fallback shows the person panel with index 0.
+			cmbPrezentacjaWg.Items.Add(new DaneOpis<SposobPrezentacjiSpraw>(SposobPrezentacjiSpraw.WgOsob, "osób"));
+			cmbPrezentacjaWg.Items.Add(new DaneOpis<SposobPrezentacjiSpraw>(SposobPrezentacjiSpraw.WgSpraw, "spraw"));
+			cmbFiltrRodzajSprawy.Items.Add(new DaneOpis<RodzajSprawy>(RodzajSprawy.Niezdefiniowane, "Wszystkie"));
+			cmbFiltrRodzajSprawy.Items.Add(new DaneOpis<RodzajSprawy>(RodzajSprawy.Wykroczenie, "Wykroczenie"));
+			cmbFiltrRodzajSprawy.Items.Add(new DaneOpis<RodzajSprawy>(RodzajSprawy.Karna, "Karna"));
+			cmbFiltrRodzajSprawy.SelectedIndex = 0;
+			cmbFiltrWyroznienie.Items.Add(new DaneOpis<string>(null, "Wszystkie"));
+			cmbFiltrWyroznienie.Items.Add(new DaneOpis<string>("R", "Robocze"));
+			cmbFiltrWyroznienie.Items.Add(new DaneOpis<string>("W", "Ważne"));
+			cmbFiltrWyroznienie.Items.Add(new DaneOpis<string>("RW", "Robocze i ważne"));
+			cmbFiltrWyroznienie.SelectedIndex = 0;
+			// Ascending marks an entry the case must have, descending one it must not have.
+			foreach (var miejsce in kontroler.DajMiejscaSkierowania(false, false))
+			{
+				wybFiltrMiejscaSkierowania.Kolumny.Add(new Infra.Formy.KolumnaSortowania(miejsce.Id.ToString(), miejsce.Nazwa));
+			}
+			foreach (var sposob in kontroler.DajSposobyZalatwienia(false, false))
+			{
+				wybFiltrSposobZalatwienia.Kolumny.Add(new Infra.Formy.KolumnaSortowania(sposob.Id.ToString(), sposob.Nazwa));
+			}
+
+			// Level-1 rows (cases, or persons) and level-2 rows (the cases of a person) take their
+			// colours from the settings.
+			var ust = Konfiguracja.MenedzerUstawien.DajAktualneUstawienia();
+			flexSprawy.Styles[CellStyleEnum.Normal].BackColor = ust.KolorSiatkiPoziom1;
+			flexSprawy.Styles[CellStyleEnum.Alternate].BackColor = ust.KolorSiatkiPoziom1Naprzemienny;
+			var flexPoziom2 = flexSprawy.GridSzczegolow;
+			flexPoziom2.Styles[CellStyleEnum.Fixed].BackColor = ust.KolorNaglowkowSiatkiPoziom2;
+			flexPoziom2.Styles[CellStyleEnum.Normal].BackColor = ust.KolorSiatkiPoziom2;
+			flexPoziom2.Styles[CellStyleEnum.Alternate].BackColor = ust.KolorSiatkiPoziom2Naprzemienny;
+			flexPoziom2.Styles[CellStyleEnum.Highlight].BackColor = ust.KolorSiatkiPoziom2Zaznaczenie;
+			flexPoziom2.Styles[CellStyleEnum.Highlight].ForeColor = ust.KolorSiatkiPoziom2ZaznaczenieTekst;
+			flexPoziom2.RowColChange += flexSprawy_RowColChange;
+		}
 
 		#region funkcje prywatne
+
+		private void PokazUkryjKolkoOdswiezania(bool pokaz)
+		{
+			prgOdswiezanie.Visible = pokaz;
+		}
+
+		/// <summary>
+		/// Switches the buttons that act on the shown case.
+		/// </summary>
+		private void WlaczWylaczPrzyciskiEdycji(bool wlacz)
+		{
+			btnDrukujSprawe.Enabled = wlacz;
+		}
+
+		private void PokazPanelDaneSprawy()
+		{
+			pnlDaneSprawy.Visible = true;
+			pnlDaneOsoby.Visible = false;
+		}
+
+		private void PokazPanelDaneOsoby()
+		{
+			pnlDaneOsoby.Visible = true;
+			pnlDaneSprawy.Visible = false;
+		}
+
+		private void UstawStatusPolaczeniaZBaza()
+		{
+			var ust = Konfiguracja.MenedzerUstawien.DajAktualneUstawienia();
+			bool polaczono = new MenedzerBazyDanych().TestPolaczenia(ust.ConnectionString);
+			lblStatusPolaczenia.Text = polaczono ? "Połączono z bazą danych" : "Brak połączenia z bazą danych";
+		}
+
+		/// <summary>
+		/// Loads the list with the current filter in the background: by cases, or by persons with
+		/// each person's cases as level-2 rows (cases without a person under an extra row). With
+		/// zachowajZaznaczenie the row of the same object is selected again after loading.
+		/// </summary>
+		private void OdswiezDaneAsync(bool zachowajZaznaczenie)
+		{
+			var sposob = ((DaneOpis<SposobPrezentacjiSpraw>)cmbPrezentacjaWg.SelectedItem).Dane;
+			var filtr = this.filtrSpraw;
+			object zaznaczony = zachowajZaznaczenie && flexSprawy.Row >= flexSprawy.Rows.Fixed ? flexSprawy.Rows[flexSprawy.Row].DataSource : null;
+			var sprawyOsob = new Dictionary<OsobaKontrolowanaSkrot, SprawaSkrot[]>();
+
+			PokazUkryjKolkoOdswiezania(true);
+			BackgroundWorker bgw = new BackgroundWorker();
+			bgw.DoWork += (s, e) =>
+			{
+				if (sposob == SposobPrezentacjiSpraw.WgSpraw)
+				{
+					e.Result = kontroler.DajSprawySkrot(filtr);
+					return;
+				}
+				var osoby = kontroler.DajOsobyKontrolowaneSkrotFiltrSpraw(filtr).ToList();
+				foreach (var osoba in osoby)
+				{
+					sprawyOsob[osoba] = kontroler.DajSprawySkrotOsobyFiltr(osoba.Id, filtr);
+				}
+				var sprawyBezOsoby = kontroler.DajSprawySkrotOsobyFiltr(null, filtr);
+				if (sprawyBezOsoby.Length > 0)
+				{
+					var brakOsoby = new OsobaKontrolowanaSkrot { Nazwisko = "(sprawy bez osoby)" };
+					osoby.Add(brakOsoby);
+					sprawyOsob[brakOsoby] = sprawyBezOsoby;
+				}
+				e.Result = osoby;
+			};
+			bgw.RunWorkerCompleted += (s, e) =>
+			{
+				// A load overtaken by one with another filter or presentation is dropped.
+				if (filtr != this.filtrSpraw || sposob != ((DaneOpis<SposobPrezentacjiSpraw>)cmbPrezentacjaWg.SelectedItem).Dane)
+				{
+					return;
+				}
+				if (e.Error != null)
+				{
+					PokazBladPobieraniaDanychAsync(e.Error);
+					return;
+				}
+				PokazUkryjKolkoOdswiezania(false);
+				var lista = (System.Collections.IList)e.Result;
+				this.wyswietlaneSprawy = sposob == SposobPrezentacjiSpraw.WgSpraw ? (SprawaSkrot[])e.Result : sprawyOsob.Values.SelectMany(v => v).ToArray();
+				flexSprawy.DaneSzczegolowe = sposob == SposobPrezentacjiSpraw.WgSpraw ? null : (Func<object, System.Collections.IList>)(o => sprawyOsob[(OsobaKontrolowanaSkrot)o]);
+				flexSprawy.DataSource = lista;
+				splitLista.Panel2Collapsed = sposob == SposobPrezentacjiSpraw.WgSpraw;
+				btnDrukujListe.Enabled = this.wyswietlaneSprawy.Length > 0;
+				if (zaznaczony != null && lista.IndexOf(zaznaczony) >= 0)
+				{
+					flexSprawy.Row = lista.IndexOf(zaznaczony) + flexSprawy.Rows.Fixed;
+				}
+			};
+			bgw.RunWorkerAsync();
+		}
+
+		/// <summary>
+		/// Loads the full cases for printing; null when the user cancels.
+		/// </summary>
+		private Sprawa[] DajPelneDaneSpraw(int[] idSpraw)
+		{
+			Infra.Formy.RaportPostepuDialog dlg = new Infra.Formy.RaportPostepuDialog();
+			dlg.Text = "Wydruk spraw";
+			dlg.InformacjaPoczatkowa = "Pobieranie danych spraw, proszę czekać...";
+			dlg.InformacjaFormat = "{0}";
+			dlg.StylPaskaPostepu = ProgressBarStyle.Marquee;
+			dlg.MoznaAnulowac = true;
+			dlg.Logika = new Infra.Formy.RaportPostepuBGW.PracaZRaportem(reporter => idSpraw.Select(id => kontroler.DajSprawe(id)).ToArray());
+
+			DialogResult rezultat = dlg.ShowDialog(this);
+			if (rezultat == DialogResult.Abort)
+			{
+				throw dlg.Blad;
+			}
+			return rezultat == DialogResult.OK ? (Sprawa[])dlg.Wynik : null;
+		}
 
 		/// <summary>
 		/// Fills the person panel; null clears every field. Address fields are written only when
@@ -268,7 +436,7 @@ namespace EvlaZa.Widok
 						if (mandat.CzyMandatVELRIVIK)
 						{
 							fragmenty.Add("VELRIVIK");
-							fragmenty.Add(mandat.Rodzaj == RodzajMandatu.Kredytowany ? "Kredytowany" : "Gotówkowy");
+							fragmenty.Add(mandat.Rodzaj == RodzajMandatu.Kredytowy ? "Kredytowany" : "Gotówkowy");
 						}
 						else
 						{
@@ -426,7 +594,7 @@ namespace EvlaZa.Widok
 				czyAktywny = true;
 			}
 			DaneOpis<RodzajSprawy> rodzajSprawyDc = (DaneOpis<RodzajSprawy>)cmbFiltrRodzajSprawy.SelectedItem;
-			if (rodzajSprawyDc.Dane != RodzajSprawy.Wszystkie)
+			if (rodzajSprawyDc.Dane != RodzajSprawy.Niezdefiniowane)
 			{
 				filtrLoc.RodzajSprawy = rodzajSprawyDc.Dane;
 				czyAktywny = true;
@@ -513,10 +681,10 @@ namespace EvlaZa.Widok
 			{
 				switch (sposobPrezentacji.Dane)
 				{
-					case SposobPrezentacjiSpraw.Spraw:
+					case SposobPrezentacjiSpraw.WgSpraw:
 						PokazPanelDaneSprawy();
 						break;
-					case SposobPrezentacjiSpraw.Osoby:
+					case SposobPrezentacjiSpraw.WgOsob:
 						PokazPanelDaneOsoby();
 						break;
 				}
@@ -527,6 +695,123 @@ namespace EvlaZa.Widok
 			{
 				PokazPanelDaneOsoby();
 				cmbPrezentacjaWg.SelectedIndex = 0;
+			}
+		}
+
+		private void cmbPrezentacjaWg_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			OdswiezDaneAsync(false);
+		}
+
+		/// <summary>
+		/// Raised by the list and by its level-2 grid: a person row fills the person panel, a case
+		/// row the case panel.
+		/// </summary>
+		private void flexSprawy_RowColChange(object sender, EventArgs e)
+		{
+			var flex = (Infra.Formy.C1FlexDataTree)sender;
+			if (flex.Row < flex.Rows.Fixed)
+			{
+				return;
+			}
+			var osoba = flex.Rows[flex.Row].DataSource as OsobaKontrolowanaSkrot;
+			if (osoba == null)
+			{
+				WyswietlDaneSprawyAsync(flex, flex.Row);
+				return;
+			}
+			try
+			{
+				PokazPanelDaneOsoby();
+				// The extra row of the cases without a person has Id 0 and clears the panel.
+				WyswietlDaneOsoby(osoba.Id != 0 ? kontroler.DajOsobeKontrolowana(osoba.Id) : null);
+			}
+			catch (Exception ex)
+			{
+				PokazBladPobieraniaDanychAsync(ex);
+			}
+		}
+
+		private void bgwDaneSprawy_DoWork(object sender, DoWorkEventArgs e)
+		{
+			e.Result = kontroler.DajSprawe(((SprawaSkrot)e.Argument).Id);
+		}
+
+		/// <summary>
+		/// A case that is no longer the selected one when its data arrives is dropped.
+		/// </summary>
+		private void bgwDaneSprawy_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			if (e.Error != null)
+			{
+				PokazBladPobieraniaDanychAsync(e.Error);
+			}
+			else if (((Sprawa)e.Result).Id == this.wyswietlanaSprawa)
+			{
+				WyswietlDaneSprawy((Sprawa)e.Result);
+			}
+		}
+
+		private void lnkPokazDaneOsoby_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			PokazDaneOsobySprawy();
+		}
+
+		private void btnFiltrZastosuj_Click(object sender, EventArgs e)
+		{
+			AktualizujFiltrSpraw();
+			OdswiezDaneAsync(false);
+		}
+
+		private void btnFiltrWyczysc_Click(object sender, EventArgs e)
+		{
+			foreach (var txt in new[] { txtFiltrOsobaImie, txtFiltrOsobaNazwisko, txtFiltrOsobaMiejscowosc, txtFiltrOsobaPESEL, txtFiltrMiejscowosc, txtFiltrZbiornikWodny, txtFiltrSpolecznaEvlaZa, txtFiltrSwiadek })
+			{
+				txt.Text = string.Empty;
+			}
+			ideFiltrDataOd.ValueIsDbNull = true;
+			ideFiltrDataDo.ValueIsDbNull = true;
+			cmbFiltrRodzajSprawy.SelectedIndex = 0;
+			cmbFiltrWyroznienie.SelectedIndex = 0;
+			wybFiltrMiejscaSkierowania.SortZlozonyAktywny = false;
+			wybFiltrSposobZalatwienia.SortZlozonyAktywny = false;
+			btnFiltrZastosuj_Click(sender, e);
+		}
+
+		private void btnDrukujSprawe_Click(object sender, EventArgs e)
+		{
+			if (wyswietlanaSprawa != null)
+			{
+				WydrukSpraw(new[] { wyswietlanaSprawa.Value }, "Sprawa " + txtNumerSprawy.Text);
+			}
+		}
+
+		private void btnDrukujListe_Click(object sender, EventArgs e)
+		{
+			WydrukSpraw(wyswietlaneSprawy.Select(s => s.Id).Distinct().ToArray(), "Wykaz spraw");
+		}
+
+		private void mnuStraznicyVELRIVIK_Click(object sender, EventArgs e)
+		{
+			using (var frm = new Slowniki.FrmStraznicyVELRIVIK() { PozwolNaWybor = false })
+			{
+				frm.ShowDialog(this);
+			}
+		}
+
+		private void mnuStatystyki_Click(object sender, EventArgs e)
+		{
+			using (var frm = new Statystyki.FrmStatystyki())
+			{
+				frm.ShowDialog(this);
+			}
+		}
+
+		private void mnuSprawdzSpojnoscDanych_Click(object sender, EventArgs e)
+		{
+			using (var frm = new FrmSprawdzSpojnoscDanych())
+			{
+				frm.ShowDialog(this);
 			}
 		}
 

@@ -11,9 +11,9 @@ namespace EvlaZa.DostepDoDanych
         public static DataLoadOptions OsobyKontrolowaneLoadOptions;
 
         /// <summary>
-        /// These static fields stay null until assigned elsewhere. A DataContext accepts
-        /// LoadOptions only before it runs its first query, so assign them right after creating the
-        /// context.
+        /// These static fields are assigned by the static constructor (SkompilowaneZapytania.1.cs).
+        /// A DataContext accepts LoadOptions only before it runs its first query, so assign them
+        /// right after creating the context.
         /// </summary>
         public static DataLoadOptions SprawaDAOLoadOptions;
 

@@ -350,10 +350,9 @@ namespace EvlaZa.Logika
                     // fails, the link changes roll back with it.
                     bazyDanych.UsunMiejsceSkierowania(miejsce);
                     bazyDanych.ZapiszZmiany();
-                    // Complete is called before the connection is closed; a scope disposed without
-                    // Complete rolls back.
+                    // A scope disposed without Complete rolls back. The using closes the connection
+                    // after the scope (closing it inside makes the scope throw on Mono).
                     transakcja.Complete();
-                    bazyDanych.ZamknijPolaczenie();
                 }
             }
             catch (Exception ex)
@@ -384,7 +383,6 @@ namespace EvlaZa.Logika
                         bazyDanych.ZmienMiejsceSkierowania(miejsce);
                         bazyDanych.ZapiszZmiany();
                         transakcja.Complete();
-                        bazyDanych.ZamknijPolaczenie();
                     }
                 }
                 else throw;
@@ -458,7 +456,6 @@ namespace EvlaZa.Logika
                     bazyDanych.UsunSposobZalatwienia(sposob);
                     bazyDanych.ZapiszZmiany();
                     transakcja.Complete();
-                    bazyDanych.ZamknijPolaczenie();
                 }
             }
             catch (Exception ex)
@@ -479,7 +476,6 @@ namespace EvlaZa.Logika
                         bazyDanych.ZmienSposobZalatwienia(sposob);
                         bazyDanych.ZapiszZmiany();
                         transakcja.Complete();
-                        bazyDanych.ZamknijPolaczenie();
                     }
                     // Returns so that the rethrow below is reached only for errors other than a
                     // reference violation.
@@ -870,17 +866,19 @@ namespace EvlaZa.Logika
                     toSave.DataCzas = sprawa.DataCzas;
 
                     // Except and Intersect depend on the equality defined for fines, gear and
-                    // fish; items matched as equal are updated, not added again. The queries are
-                    // lazy and run in the loops below.
-                    var doDodania1 = sprawa.Mandaty.Except(stara.Mandaty);
+                    // fish (by Id); items matched as equal are updated, not added again. New items
+                    // all have Id 0 and equal each other, so they are picked with Where, not with
+                    // Except (which keeps distinct items only). The queries are lazy and run in the
+                    // loops below.
+                    var doDodania1 = sprawa.Mandaty.Where(m => !stara.Mandaty.Contains(m));
                     var doZmiany1 = sprawa.Mandaty.Intersect(stara.Mandaty);
                     var doUsuniecia1 = stara.Mandaty.Except(sprawa.Mandaty);
 
-                    var doDodania2 = sprawa.ZakwestionowanySprzet.Except(stara.ZakwestionowanySprzet);
+                    var doDodania2 = sprawa.ZakwestionowanySprzet.Where(z => !stara.ZakwestionowanySprzet.Contains(z));
                     var doZmiany2 = sprawa.ZakwestionowanySprzet.Intersect(stara.ZakwestionowanySprzet);
                     var doUsuniecia2 = stara.ZakwestionowanySprzet.Except(sprawa.ZakwestionowanySprzet);
 
-                    var doDodania3 = sprawa.ZakwestionowaneRyby.Except(stara.ZakwestionowaneRyby);
+                    var doDodania3 = sprawa.ZakwestionowaneRyby.Where(r => !stara.ZakwestionowaneRyby.Contains(r));
                     var doZmiany3 = sprawa.ZakwestionowaneRyby.Intersect(stara.ZakwestionowaneRyby);
                     var doUsuniecia3 = stara.ZakwestionowaneRyby.Except(sprawa.ZakwestionowaneRyby);
 
@@ -926,7 +924,9 @@ namespace EvlaZa.Logika
             {
                 try
                 {
-                    using (IBazaDanych bazyDanych = fabryka.StworzBazeDanych())
+                    // The database is opened before the scope, as in DodajSprawy: every read and
+                    // write below shares its connection (ad-hoc contexts in a scope throw on Mono).
+                    using (IBazaDanych bazyDanych = fabryka.StworzBazeDanych(true))
                     using (var transakcja = new TransactionScope())
                     {
                         // The reporter must not be null once ids are given. Start, one step per
@@ -934,11 +934,13 @@ namespace EvlaZa.Logika
                         reporter.RaportPoczatekPracyEx(idSpraw.Length);
                         foreach (var sprawa in idSpraw)
                         {
-                            // Each case is loaded and decrypted and its working flag and user are
-                            // set, but nothing is written back to the database in this loop.
-                            var dowod = OdszyfrujSprawe(bazyDanych.DajSprawe(sprawa));
+                            // Each case is loaded as stored (its description stays encrypted),
+                            // its working flag and user are set and it is written back; all
+                            // cases are saved together when the scope completes.
+                            var dowod = bazyDanych.DajSprawe(sprawa);
                             dowod.Flaga = SprawaFlaga.ZmienFlageRobocza(dowod.Flaga, ustawicRobocza);
                             dowod.Oper = KontrolerLogowania.ZalogowanyUzytkownik.Nazwa;
+                            bazyDanych.ZmienSprawe(dowod);
                             reporter.RaportPostepEx(1);
                         }
 
@@ -1199,7 +1201,6 @@ namespace EvlaZa.Logika
 
                 bazyDanych.ZapiszZmiany();
                 transakcja.Complete();
-                bazyDanych.ZamknijPolaczenie();
             }
         }
 

@@ -61,13 +61,13 @@ namespace EvlaZa.Logika
                 // keep whatever Nazwa the database layer set.
                 switch ((RodzajSprawy)s.ZrodloGrupy)
                 {
-                    case RodzajSprawy.Niezdefiniowany:
-                        s.Nazwa = "Niezdefinowany";
+                    case RodzajSprawy.Niezdefiniowane:
+                        s.Nazwa = "Niezdefiniowany";
                         break;
                     case RodzajSprawy.Wykroczenie:
                         s.Nazwa = "Wykroczenie";
                         break;
-                    case RodzajSprawy.Przestepstwo:
+                    case RodzajSprawy.Karna:
                         s.Nazwa = "Karna";
                         break;
                 }

@@ -155,12 +155,12 @@ namespace EvlaZa.Logika
             {
                 try
                 {
-                    // A missing or non-numeric complexity value falls back to Slaby.
+                    // A missing or non-numeric complexity value falls back to Podstawowy.
                     parametry.ZlozonoscHasla = (PoziomZabezpieczen)int.Parse(bazaDanych.DajParametrGlobalny(NazwyParametrowGlobalnych.ParamZasadyZabezpieczenZlozonoscHasla));
                 }
                 catch
                 {
-                    parametry.ZlozonoscHasla = PoziomZabezpieczen.Slaby;
+                    parametry.ZlozonoscHasla = PoziomZabezpieczen.Podstawowy;
                 }
 
                 // For the remaining policy values, a missing or unparsable value leaves the

@@ -78,7 +78,7 @@ namespace EvlaZa.Widok.Slowniki
             this.lblKomentarzCzyAktwny.Name = "lblKomentarzCzyAktwny";
             this.lblKomentarzCzyAktwny.Size = new Size(346, 34);
             this.lblKomentarzCzyAktwny.TabIndex = 7;
-            this.lblKomentarzCzyAktwny.Text = "Tylko akytwni strażnicy są dostępni do wyboru przy dodawaniu spraw.";
+            this.lblKomentarzCzyAktwny.Text = "Tylko aktywni strażnicy są dostępni do wyboru przy dodawaniu spraw.";
             // 
             // txtNazwaSkr
             // 

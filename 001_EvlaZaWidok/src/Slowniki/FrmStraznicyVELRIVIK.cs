@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using EvlaZa.Widok.Kontrolki;
 using EvlaZa.Logika;
+using EvlaZa.Logika.Infralib;
 using C1.Win.C1FlexGrid;
 using EvlaZa.Model;
 using Infra.Standardy;
@@ -154,7 +155,7 @@ namespace EvlaZa.Widok.Slowniki
 
                     // Only a relation error gets the "mark as inactive" hint. Every other failure,
                     // translated or not, is traced and shown in full.
-                    if (wynik != null && wynik.RodzajBledu == RodzajBleduDanych.BladZwiazku)
+                    if (wynik != null && wynik.RodzajBledu == RodzajBleduDanych.UsuwaniePrzyReferencji)
                     {
                         MessageBox.Show("Nie można usunąć danych strażnika, gdyż jest on powiązany w tabeli " + wynik.TabelaPowiazana + "." + Environment.NewLine + "Proszę rozważyć wyłączenie właściwości \"aktywny\" strażnika.", "Usuwanie danych strażnika", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }

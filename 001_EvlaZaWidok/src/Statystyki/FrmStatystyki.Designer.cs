@@ -94,6 +94,7 @@ namespace EvlaZa.Widok.Statystyki
             // 
             // btnPokazUkryjStatystyke2
             // 
+            this.btnPokazUkryjStatystyke2.AutoSize = false;
             this.btnPokazUkryjStatystyke2.Image = global::EvlaZa.Widok.Properties.Resources.Statystyka;
             this.btnPokazUkryjStatystyke2.ImageTransparentColor = System.Drawing.Color.Black;
             this.btnPokazUkryjStatystyke2.Name = "btnPokazUkryjStatystyke2";

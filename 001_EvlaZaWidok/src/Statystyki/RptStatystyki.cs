@@ -88,11 +88,11 @@ namespace EvlaZa.Widok.Statystyki
             if (filtr.DataSprawyOd.HasValue)
                 okresOd = filtr.DataSprawyOd.Value.ToShortDateString();
             else
-                okresOd = "(brak ogranicznienia)";
+                okresOd = "(brak ograniczenia)";
             if (filtr.DataSprawyDo.HasValue)
                 okresDo = filtr.DataSprawyDo.Value.ToShortDateString();
             else
-                okresDo = "(brak ogranicznienia)";
+                okresDo = "(brak ograniczenia)";
             string dodInfo = "";
             // A null or empty value adds no line.
             if (!string.IsNullOrEmpty(filtr.SpolecznaEvlaZa))

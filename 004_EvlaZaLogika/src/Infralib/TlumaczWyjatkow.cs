@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 
 namespace EvlaZa.Logika.Infralib
 {
-    class TlumaczWyjatkow
+    public class TlumaczWyjatkow
     {
         const int SqlServerDuplikatKlucza = 2627; // jest rzucane przy mssql
         const int SqlServerCeDuplikatKlucza = 25016;// przy mssqlce
