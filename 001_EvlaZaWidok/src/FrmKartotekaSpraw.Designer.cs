@@ -314,7 +314,8 @@ namespace EvlaZa.Widok
             this.splitGlowny.Panel1.Controls.Add(this.splitLista);
             this.splitGlowny.Panel2.Controls.Add(this.pnlDaneSprawy);
             this.splitGlowny.Panel2.Controls.Add(this.pnlDaneOsoby);
-            this.splitGlowny.SplitterDistance = 520;
+            this.splitGlowny.Size = new Size(730, 600);
+            this.splitGlowny.SplitterDistance = 400;
             // 
             // splitLista
             // 
@@ -322,8 +323,9 @@ namespace EvlaZa.Widok
             this.splitLista.Orientation = Orientation.Horizontal;
             this.splitLista.Panel1.Controls.Add(this.flexSprawy);
             this.splitLista.Panel2.Controls.Add(this.flexSprawy.GridSzczegolow);
+            this.splitLista.Size = new Size(400, 600);
+            this.splitLista.SplitterDistance = 330;
             this.splitLista.Panel2Collapsed = true;
-            this.splitLista.SplitterDistance = 380;
             // 
             // flexSprawy
             // 
@@ -709,7 +711,7 @@ namespace EvlaZa.Widok
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(1200, 760);
+            this.ClientSize = new Size(1000, 660);
             this.Controls.Add(this.splitGlowny);
             this.Controls.Add(this.pnlFiltr);
             this.Controls.Add(this.ssStatus);
@@ -719,6 +721,7 @@ namespace EvlaZa.Widok
             this.Name = "FrmKartotekaSpraw";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Kartoteka spraw";
+            this.WindowState = FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.FrmKartotekaSpraw_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
