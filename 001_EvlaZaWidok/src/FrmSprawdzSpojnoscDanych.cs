@@ -71,57 +71,59 @@ namespace EvlaZa.Widok
         {
             StringBuilder sb = new StringBuilder(100);
 
-            // The list is fetched once and reused by all three checks.
-            IList<SprawaSkrot> lista = kontroler.DajSprawySkrot();
-
-            // znajdź sprawy z takim samym numerem
-            IList<string> listaNumerow = (from s in lista where !string.IsNullOrEmpty(s.Numer) select s.Numer).ToList();
-            IList<string> duplikaty = new List<string>();
-            foreach (string numer in listaNumerow)
             {
-                // Each number is counted against the whole list. Contains keeps a repeated
-                // number to one entry, so A, B, A, A gives just A.
-                if (lista.Count(s => s.Numer == numer) > 1 && !duplikaty.Contains(numer))
+                // The list is fetched once and reused by all three checks.
+                IList<SprawaSkrot> lista = kontroler.DajSprawySkrot();
+
+                // znajdź sprawy z takim samym numerem
+                IList<string> listaNumerow = (from s in lista where !string.IsNullOrEmpty(s.Numer) select s.Numer).ToList();
+                IList<string> duplikaty = new List<string>();
+                foreach (string numer in listaNumerow)
                 {
-                    duplikaty.Add(numer);
+                    // Each number is counted against the whole list. Contains keeps a repeated
+                    // number to one entry, so A, B, A, A gives just A.
+                    if (lista.Count(s => s.Numer == numer) > 1 && !duplikaty.Contains(numer))
+                    {
+                        duplikaty.Add(numer);
+                    }
                 }
-            }
-            if (duplikaty.Count > 0)
-            {
-                sb.AppendLine();
-                sb.AppendLine("Takie same numery spraw:");
-                foreach (string s in duplikaty)
+                if (duplikaty.Count > 0)
                 {
-                    sb.AppendLine(" " + s);
+                    sb.AppendLine();
+                    sb.AppendLine("Takie same numery spraw:");
+                    foreach (string s in duplikaty)
+                    {
+                        sb.AppendLine(" " + s);
+                    }
                 }
-            }
 
-            // Both the number and the date rules come from the controller's number handler.
-            // Unlike the duplicate check, the checks below do not skip empty numbers.
-            IObslugaNumerowSpraw obslugaNumerow = kontroler.DajObslugeNumerowSpraw();
+                // Both the number and the date rules come from the controller's number handler.
+                // Unlike the duplicate check, the checks below do not skip empty numbers.
+                IObslugaNumerowSpraw obslugaNumerow = kontroler.DajObslugeNumerowSpraw();
 
-            // sprawdź poprawność numerów spraw
-            listaNumerow = (from s in lista where !obslugaNumerow.CzyNumerPoprawny(s.Numer) select s.Numer).ToList();
-            if (listaNumerow.Count > 0)
-            {
-                sb.AppendLine();
-                sb.AppendLine("Niepoprawny numer sprawy:");
-                foreach (string n in listaNumerow)
+                // sprawdź poprawność numerów spraw
+                listaNumerow = (from s in lista where !obslugaNumerow.CzyNumerPoprawny(s.Numer) select s.Numer).ToList();
+                if (listaNumerow.Count > 0)
                 {
-                    sb.AppendLine(" " + n);
+                    sb.AppendLine();
+                    sb.AppendLine("Niepoprawny numer sprawy:");
+                    foreach (string n in listaNumerow)
+                    {
+                        sb.AppendLine(" " + n);
+                    }
                 }
-            }
 
-            // sprawdź zgodność daty sprawy z jej numerem
-            listaNumerow = (from s in lista where s.Data.HasValue && !obslugaNumerow.CzyDataZgodnaZNumerem(s.Numer, s.Data.Value) select s.Numer).ToList();
-            // Cases without a date are left out of this check.
-            if (listaNumerow.Count > 0)
-            {
-                sb.AppendLine();
-                sb.AppendLine("Nieprawidłowa data sprawy:");
-                foreach (string n in listaNumerow)
+                // sprawdź zgodność daty sprawy z jej numerem
+                listaNumerow = (from s in lista where s.Data.HasValue && !obslugaNumerow.CzyDataZgodnaZNumerem(s.Numer, s.Data.Value) select s.Numer).ToList();
+                // Cases without a date are left out of this check.
+                if (listaNumerow.Count > 0)
                 {
-                    sb.AppendLine(" " + n);
+                    sb.AppendLine();
+                    sb.AppendLine("Nieprawidłowa data sprawy:");
+                    foreach (string n in listaNumerow)
+                    {
+                        sb.AppendLine(" " + n);
+                    }
                 }
             }
             return sb.ToString();
