@@ -163,10 +163,14 @@ namespace C1.Win.C1FlexGrid
 
         public int Fixed { get; set; }
 
+        /// <summary>
+        /// Mono's grid draws a cell's text only when the whole line fits in the cell less its
+        /// borders and 3 pixels of margin, so a row is never made lower than that.
+        /// </summary>
         public int DefaultSize
         {
             get { return siatka.RowTemplate.Height; }
-            set { siatka.RowTemplate.Height = value; }
+            set { siatka.RowTemplate.Height = Math.Max(value, TextRenderer.MeasureText("A", siatka.Font).Height + 5); }
         }
 
         public Row this[int indeks]

@@ -18,7 +18,7 @@ namespace EvlaZa.Widok.Kontrolki
             this.components = new System.ComponentModel.Container();
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(800, 450);
-            this.Text = "FrmPodgladWydruku2";
+            this.Text = "Podgląd wydruku";
         }
     }
 }
