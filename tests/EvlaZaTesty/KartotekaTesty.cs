@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using static EvlaZaTesty.OknaTesty;
 using System.Threading;
 using System.Windows.Forms;
 using EvlaZa.DostepDoDanych;
@@ -55,11 +55,6 @@ namespace EvlaZaTesty
             d = dane;
             d.UstawKonfiguracje();
             FabrykaBazyDanych.Instancja.UstawFabryke(new FabrykaKlas());
-        }
-
-        static T Pole<T>(object okno, string nazwa)
-        {
-            return (T)okno.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace EvlaZaTesty
             FabrykaBazyDanych.Instancja.UstawFabryke(new FabrykaKlas());
         }
 
-        static T Pole<T>(object okno, string nazwa)
+        internal static T Pole<T>(object okno, string nazwa)
         {
             return (T)okno.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
         }
