@@ -1066,7 +1066,7 @@ namespace EvlaZa.Logika
                 Parallel.For(0, wynik.Length, i => wynik[i] = OdszyfrujSprawe(wynik[i]));
                 // Matching on person data is done after decryption; the database result may hold
                 // more rows than are returned.
-                return wynik.Where(s => CzySprawaSpelniaFiltr(s, filtrSpraw)).ToArray();
+                return wynik.Where(s => (idOsoby.HasValue || s.IdOsoby == null) && CzySprawaSpelniaFiltr(s, filtrSpraw)).ToArray();
             }
         }
 

@@ -192,6 +192,19 @@ namespace EvlaZaTesty
         }
 
         [Fact]
+        public void SprawyBezOsobyWgFiltraBezSprawOsob()
+        {
+            var miejscowosc = Miejscowosc("Olsztyn");
+            var sprawaOsoby = new Sprawa { Numer = "2/2026", Data = new DateTime(2026, 2, 1), Miejscowosc = miejscowosc, Sprawca = Osoba("Filtrowana", "Leśna") };
+            kontroler.DodajSprawy(new[] { sprawaOsoby });
+            var sprawaBezOsoby = Sprawa("5/2026", new DateTime(2026, 5, 1), null, miejscowosc);
+
+            var filtr = new FiltrSpraw { Miejscowosc = "Olsztyn" };
+            Assert.Equal(new[] { sprawaBezOsoby.Id }, kontroler.DajSprawySkrotOsobyFiltr(null, filtr).Select(s => s.Id));
+            Assert.Equal(new[] { sprawaOsoby.Id }, kontroler.DajSprawySkrotOsobyFiltr(sprawaOsoby.Sprawca.Id, filtr).Select(s => s.Id));
+        }
+
+        [Fact]
         public void MenedzerTestujePolaczenieISchemat()
         {
             var menedzer = new MenedzerBazyDanych();
