@@ -184,9 +184,8 @@ namespace EvlaZa.Widok
 		}
 
 		/// <summary>
-		/// Fills the person panel; null clears every field. Address fields are written only when
-		/// the address exists, so with a null address the previous text in those boxes is left as
-		/// it was.
+		/// Fills the person panel; null clears every field, and so does a null address for its
+		/// boxes.
 		/// </summary>
 		private void WyswietlDaneOsoby(OsobaKontrolowana osoba)
 		{
@@ -214,6 +213,15 @@ namespace EvlaZa.Widok
 					txtOsobaAdresMelMiejscowosc.Text = adresMel.Miejscowosc != null ? adresMel.Miejscowosc.Nazwa : string.Empty;
 					txtOsobaAdresMelPoczta.Text = adresMel.Poczta != null ? adresMel.Poczta.Nazwa : string.Empty;
 				}
+				else
+				{
+					txtOsobaAdresMelUlica.Text = string.Empty;
+					txtOsobaAdresMelNrDomu.Text = string.Empty;
+					txtOsobaAdresMelNrLok.Text = string.Empty;
+					txtOsobaAdresMelKodPoczt.Text = string.Empty;
+					txtOsobaAdresMelMiejscowosc.Text = string.Empty;
+					txtOsobaAdresMelPoczta.Text = string.Empty;
+				}
 				if (osoba.AdresZamieszkania != null)
 				{
 					var adresZam = osoba.AdresZamieszkania;
@@ -223,6 +231,15 @@ namespace EvlaZa.Widok
 					txtOsobaAdresZamKodPoczt.Text = adresZam.KodPocztowy;
 					txtOsobaAdresZamMiejscowosc.Text = adresZam.Miejscowosc != null ? adresZam.Miejscowosc.Nazwa : string.Empty;
 					txtOsobaAdresZamPoczta.Text = adresZam.Poczta != null ? adresZam.Poczta.Nazwa : string.Empty;
+				}
+				else
+				{
+					txtOsobaAdresZamUlica.Text = string.Empty;
+					txtOsobaAdresZamNrDomu.Text = string.Empty;
+					txtOsobaAdresZamNrLok.Text = string.Empty;
+					txtOsobaAdresZamKodPoczt.Text = string.Empty;
+					txtOsobaAdresZamMiejscowosc.Text = string.Empty;
+					txtOsobaAdresZamPoczta.Text = string.Empty;
 				}
 				// Last modifier and time, then creator and time, each shown as operator followed
 				// by the timestamp.
@@ -523,6 +540,7 @@ namespace EvlaZa.Widok
 						kontroler.ZmienOsobeKontrolowana(frm.DaneWprowadzone);
 						OdswiezDaneAsync(true);
 					}
+					frm.Dispose();
 				}
 				catch (Exception ex)
 				{

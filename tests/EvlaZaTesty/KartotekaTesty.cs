@@ -29,7 +29,7 @@ namespace EvlaZaTesty
             var gdynia = new Miejscowosc { Nazwa = "Gdynia" };
             kontroler.DodajMiejscowosc(gdynia);
             kontroler.DodajMiejsceSkierowania(Sad);
-            var kowalski = new OsobaKontrolowana { Nazwisko = "Kowalski", Imie = "Jan", PESEL = "80010112345" };
+            var kowalski = new OsobaKontrolowana { Nazwisko = "Kowalski", Imie = "Jan", PESEL = "80010112345", AdresZamieszkania = new Adres { Ulica = "Ogrodowa" } };
             var nowak = new OsobaKontrolowana { Nazwisko = "Nowak", Imie = "Anna" };
             kontroler.DodajOsobeKontrolowana(kowalski);
             kontroler.DodajOsobeKontrolowana(nowak);
@@ -125,6 +125,10 @@ namespace EvlaZaTesty
                 Wybierz(osoby, "Kowalski Jan");
                 Assert.True(Pole<Panel>(okno, "pnlDaneOsoby").Visible);
                 Assert.Equal("80010112345", Pole<TextBox>(okno, "txtOsobaPesel").Text);
+                Assert.Equal("Ogrodowa", Pole<TextBox>(okno, "txtOsobaAdresZamUlica").Text);
+                Wybierz(osoby, "Nowak Anna");
+                Assert.Equal(string.Empty, Pole<TextBox>(okno, "txtOsobaAdresZamUlica").Text);
+                Wybierz(osoby, "Kowalski Jan");
                 Assert.Equal("1/2020, 2/2020", Wiersze(osoby.GridSzczegolow));
 
                 Wybierz(osoby.GridSzczegolow, "1/2020");

@@ -231,5 +231,34 @@ namespace EvlaZaTesty
             Assert.Equal(new[] { "Kowal" }, kontroler.DajStraznikowVELRIVIK(false).Select(s => s.Nazwisko));
             Assert.Matches("powiązany w tabeli [A-Za-z]+\\.", odmowa);
         }
+
+        class EtykietaZamykana : GradientLabel
+        {
+            public void Kliknij(int x, int y)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+                OnClick(EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void GradientLabelBezSkalowaniaZamykaKliknieciemObrazka()
+        {
+            int zamkniecia = 0;
+            var etykieta = new EtykietaZamykana { Width = 200, Height = 20, ObrazekZamknij = new System.Drawing.Bitmap(13, 13) };
+            etykieta.ZamknijClick += (s, e) => zamkniecia++;
+            etykieta.Kliknij(20, 10);
+            etykieta.Kliknij(200 - etykieta.Margin.Right - 3 - 6, 10);
+            Assert.Equal(1, zamkniecia);
+        }
+
+        [Fact]
+        public void WierszeZakwestionowanychRowneGdyToSamoZrodlo()
+        {
+            var ryba = new ZakwestionowanaRyba { Id = 7 };
+            var sprzet = new ZakwestionowanySprzet { Id = 7 };
+            Assert.Equal(new EvlaZa.Widok.Model.ZakwestionowanaRybaDoListy(ryba), new EvlaZa.Widok.Model.ZakwestionowanaRybaDoListy(ryba));
+            Assert.Equal(new EvlaZa.Widok.Model.ZakwestionowanySprzetDoListy(sprzet), new EvlaZa.Widok.Model.ZakwestionowanySprzetDoListy(sprzet));
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace EvlaZa.Widok.Kontrolki
     {
         #region Pola
 
-        private SizeF wspolczynnikSkalowania = SizeF.Empty;
+        private SizeF wspolczynnikSkalowania = new SizeF(1F, 1F);
         private Color kolorGora = Color.WhiteSmoke;
         private Color kolorDol = Color.DimGray;
         private bool myszNadPrzyciskiem;
@@ -153,6 +153,7 @@ namespace EvlaZa.Widok.Kontrolki
             // Filling only the clip rectangle is enough because the brush always spans the full
             // height, from 0 to Height, so partial repaints line up with the rest of the gradient.
             e.Graphics.FillRectangle(pedzel, e.ClipRectangle);
+            pedzel.Dispose();
 
             if(obrazekZamknij != null)
             {
@@ -194,8 +195,7 @@ namespace EvlaZa.Widok.Kontrolki
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
             // Scale factors arrive one call at a time, so they are multiplied into a running
-            // total. For example, 1.25 followed by 1.2 gives 1.5. SizeF.Empty means no scaling has
-            // been received yet.
+            // total that starts at (1, 1). For example, 1.25 followed by 1.2 gives 1.5.
             if (wspolczynnikSkalowania == SizeF.Empty)
             {
                 wspolczynnikSkalowania = factor;
@@ -237,8 +237,7 @@ namespace EvlaZa.Widok.Kontrolki
         /// <returns>Prostokąt obrazka</returns>
         private Rectangle DajPolozenieObrazka()
         {
-            // Until ScaleControl has run, the factor is (0, 0), so the rectangle has zero size and
-            // hovering or clicking never hits it.
+            // Until ScaleControl has run, the factor is (1, 1), so the image keeps its own size.
             float szerokosc;
             float wysokosc;
             if (obrazekZamknij != null)

@@ -87,9 +87,10 @@ namespace EvlaZa.Widok.Model
         //Object methods
         public override bool Equals(object obj)
         {
-            // Equality and the hash code are delegated to the wrapped object, so both depend on
-            // its Equals and GetHashCode.
-            return this.Zrodlo.Equals(obj);
+            // Rows are equal when their wrapped objects are, and the hash code is the wrapped
+            // object's, so both depend on its Equals and GetHashCode.
+            ZakwestionowanaRybaDoListy inny = obj as ZakwestionowanaRybaDoListy;
+            return inny != null && this.Zrodlo.Equals(inny.Zrodlo);
         }
 
         public override int GetHashCode()
@@ -146,7 +147,8 @@ namespace EvlaZa.Widok.Model
         //Object methods
         public override bool Equals(object obj)
         {
-            return this.Zrodlo.Equals(obj);
+            ZakwestionowanySprzetDoListy inny = obj as ZakwestionowanySprzetDoListy;
+            return inny != null && this.Zrodlo.Equals(inny.Zrodlo);
         }
 
         public override int GetHashCode()

@@ -133,8 +133,8 @@ namespace EvlaZa.Widok.Statystyki
         }
 
         /// <summary>
-        /// Bolds the header columns when the report header section starts. Repeating it keeps them
-        /// bold.
+        /// Bolds the header columns when the report header section starts; columns already bold
+        /// keep their font.
         /// </summary>
         private void rptStatystyka_StartSection(object sender, ReportEventArgs e)
         {
@@ -142,7 +142,7 @@ namespace EvlaZa.Widok.Statystyki
             {
                 foreach (KolumnaRaportu kol in menNaglowki.Kolumny)
                 {
-                    kol.Czcionka = new Font(kol.Czcionka, FontStyle.Bold);
+                    if (!kol.Czcionka.Bold) kol.Czcionka = new Font(kol.Czcionka, FontStyle.Bold);
                 }
             }
         }
