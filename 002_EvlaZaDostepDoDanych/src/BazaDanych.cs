@@ -424,6 +424,11 @@ namespace EvlaZa.DostepDoDanych
 				}
                 catch (DuplicateKeyException)
                 {
+                    // Already tracked by the shared context: the tracked row takes the new values.
+                    var sledzony = DCHelper.Kontekst.MiejscaSkierowanDAO.First(m => m.Id == miejsce.Id);
+                    sledzony.Nazwa = miejsceDAO.Nazwa;
+                    sledzony.RodzajSprawy = miejsceDAO.RodzajSprawy;
+                    sledzony.CzyAktywny = miejsceDAO.CzyAktywny;
                 }
                 
                 DCHelper.ZapiszZmiany();
@@ -441,6 +446,8 @@ namespace EvlaZa.DostepDoDanych
 				}
                 catch (DuplicateKeyException)
                 {
+                    // Already tracked by the shared context: the tracked row is deleted.
+                    miejsceDAO = DCHelper.Kontekst.MiejscaSkierowanDAO.First(m => m.Id == miejsce.Id);
                 }
                 DCHelper.Kontekst.MiejscaSkierowanDAO.DeleteOnSubmit(miejsceDAO);
 				DCHelper.ZapiszZmiany();
@@ -516,6 +523,12 @@ namespace EvlaZa.DostepDoDanych
 				}
 				catch (DuplicateKeyException)
 				{
+					// Already tracked by the shared context: the tracked row takes the new values.
+					var sledzony = DCHelper.Kontekst.SposobyZalatwieniaDAO.First(z => z.Id == sposob.Id);
+					sledzony.RodzajSprawy = sposobDAO.RodzajSprawy;
+					sledzony.Nazwa = sposobDAO.Nazwa;
+					sledzony.WymaganyMandat = sposobDAO.WymaganyMandat;
+					sledzony.CzyAktywny = sposobDAO.CzyAktywny;
 				}
                 
                 DCHelper.ZapiszZmiany();
@@ -533,6 +546,8 @@ namespace EvlaZa.DostepDoDanych
 				}
 				catch (DuplicateKeyException)
 				{
+					// Already tracked by the shared context: the tracked row is deleted.
+					sposobDAO = DCHelper.Kontekst.SposobyZalatwieniaDAO.First(z => z.Id == sposob.Id);
 				}
 
 				DCHelper.Kontekst.SposobyZalatwieniaDAO.DeleteOnSubmit(sposobDAO);
@@ -1475,7 +1490,8 @@ namespace EvlaZa.DostepDoDanych
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
 			{
 				var paramGlobal = DCHelper.Kontekst.ParametryGlobalneDAO.FirstOrDefault(p => p.Nazwa == nazwa);
-				DCHelper.Kontekst.ParametryGlobalneDAO.DeleteOnSubmit(paramGlobal);
+				if (paramGlobal != null)
+					DCHelper.Kontekst.ParametryGlobalneDAO.DeleteOnSubmit(paramGlobal);
 
 				DCHelper.ZapiszZmiany();
 			}

@@ -882,6 +882,7 @@ namespace EvlaZa.DostepDoDanych
 				{
 					this.SendPropertyChanging();
 					this._RodzajeDokumentowTozsamosci2.Entity = value;
+					this._IdDokumentuToz2 = (value != null) ? value.Id : default(Nullable<int>);
 					this.SendPropertyChanged("RodzajeDokumentowTozsamosci2DAO");
 				}
 			}

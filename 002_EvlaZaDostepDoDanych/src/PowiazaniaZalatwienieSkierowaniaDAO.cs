@@ -92,12 +92,13 @@ namespace EvlaZa.DostepDoDanych
 			}
 			set
 			{
-				// This only swaps the reference. No collection on the settling side is updated,
-				// and IdZalatwienia is not written here.
+				// This swaps the reference and writes IdZalatwienia with it; the settling side
+				// holds no collection of links to update.
 				if ((this._SposobyZalatwienia.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._SposobyZalatwienia.Entity = value;
+					this._IdZalatwienia = (value != null) ? value.Id : default(int);
 					this.SendPropertyChanged("SposobyZalatwieniaDAO");
 				}
 			}
@@ -112,11 +113,12 @@ namespace EvlaZa.DostepDoDanych
 			}
 			set
 			{
-				// As above, only the reference changes and IdSkierowania is not written here.
+				// As above, the reference and IdSkierowania change together.
 				if ((this._MiejscaSkierowania.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._MiejscaSkierowania.Entity = value;
+					this._IdSkierowania = (value != null) ? value.Id : default(int);
 					this.SendPropertyChanged("MiejscaSkierowanDAO");
 				}
 			}

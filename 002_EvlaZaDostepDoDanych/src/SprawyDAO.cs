@@ -580,6 +580,7 @@ namespace EvlaZa.DostepDoDanych
 				{
 					this.SendPropertyChanging();
 					this._Zbiorniki.Entity = value;
+					this._IdZbiornika = (value != null) ? value.Id : default(Nullable<int>);
 					this.SendPropertyChanged("ZbiornikiDAO");
 				}
 			}
@@ -635,6 +636,7 @@ namespace EvlaZa.DostepDoDanych
 				{
 					this.SendPropertyChanging();
 					this._SpoleczneStrazeRybackie.Entity = value;
+					this._IdSpolecznejStrazyRybackiej = (value != null) ? value.Id : default(Nullable<int>);
 					this.SendPropertyChanged("SpoleczneStrazeRybackieDAO");
 				}
 			}

@@ -264,6 +264,7 @@ namespace EvlaZa.DostepDoDanych
                 {
                     this.SendPropertyChanging();
                     this._Uzytkownicy.Entity = value;
+                    this._Uzytkownik = (value != null) ? value.Uzytkownik : default(string);
                     this.SendPropertyChanged("UzytkownicyDAO");
                 }
             }

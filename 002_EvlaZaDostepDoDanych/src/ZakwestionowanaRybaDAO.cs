@@ -195,12 +195,13 @@ namespace EvlaZa.DostepDoDanych
 			}
 			set
 			{
-				// Unlike SprawyDAO, this setter updates no collection on the species and does not
-				// write IdGatunkuRyby. Only the reference changes.
+				// Unlike SprawyDAO, this setter updates no collection, as the species has none;
+				// the reference and IdGatunkuRyby change together.
 				if ((this._GatunkiRyb.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._GatunkiRyb.Entity = value;
+					this._IdGatunkuRyby = (value != null) ? value.Id : default(Nullable<int>);
 					this.SendPropertyChanged("GatunkiRybDAO");
 				}
 			}

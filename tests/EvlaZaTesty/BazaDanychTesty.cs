@@ -345,6 +345,17 @@ namespace EvlaZaTesty
         }
 
         [Fact]
+        public void EncjaPrzypisanaPrzezPowiazanieUstawiaKlucz()
+        {
+            var sprawa = new SprawyDAO { ZbiornikiDAO = new ZbiornikWodnyDAO { Id = 3 }, SpoleczneStrazeRybackieDAO = new SpoleczneStrazeRybackieDAO { Id = 4 } };
+            var powiazanie = new PowiazaniaZalatwienieSkierowaniaDAO { SposobyZalatwieniaDAO = new SposobyZalatwieniaDAO { Id = 5 }, MiejscaSkierowanDAO = new MiejscaSkierowanDAO { Id = 6 } };
+            var zadanie = new ZadaniaAutoryzacjiDAO { UzytkownicyDAO = new UzytkownicyDAO { Uzytkownik = "admin" } };
+            Assert.Equal(new object[] { 3, 4, 5, 6, "admin" }, new object[] { sprawa.IdZbiornika, sprawa.IdSpolecznejStrazyRybackiej, powiazanie.IdZalatwienia, powiazanie.IdSkierowania, zadanie.Uzytkownik });
+            sprawa.ZbiornikiDAO = null;
+            Assert.Null(sprawa.IdZbiornika);
+        }
+
+        [Fact]
         public void ParametrGlobalnyDopisanyZmienionyUsuniety()
         {
             using (var baza = DaneSpraw.Baza())
