@@ -9,8 +9,7 @@ namespace EvlaZa.Model
         public OsobaKontrolowanaSkrot() { }
 
         /// <summary>
-        /// Copy constructor; DataUrodzeniaStr is not copied, so the copy has no birth date. A null
-        /// argument throws.
+        /// Copy constructor. A null argument throws.
         /// </summary>
         public OsobaKontrolowanaSkrot(OsobaKontrolowanaSkrot osoba)
         {
@@ -23,6 +22,7 @@ namespace EvlaZa.Model
             this.MiejscowoscZamieszkania = osoba.MiejscowoscZamieszkania;
             this.SeriaINumerDokumentuToz = osoba.SeriaINumerDokumentuToz;
             this.RodzajDokumentuToz = osoba.RodzajDokumentuToz;
+            this.DataUrodzeniaStr = osoba.DataUrodzeniaStr;
         }
 
 

@@ -17,13 +17,13 @@ namespace EvlaZa.Model
         }
 
         /// <summary>
-        /// Copies only id and nazwa, so czyAktywny on the copy stays true. A null argument throws
-        /// NullReferenceException.
+        /// Copies id, nazwa and czyAktywny. A null argument throws NullReferenceException.
         /// </summary>
         public RodzajDokumentuTozsamosci(RodzajDokumentuTozsamosci rodzaj)
         {
             this.id = rodzaj.id;
             this.nazwa = rodzaj.nazwa;
+            this.czyAktywny = rodzaj.czyAktywny;
         }
 
         public int Id
