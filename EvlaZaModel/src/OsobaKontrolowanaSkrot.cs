@@ -44,14 +44,14 @@ namespace EvlaZa.Model
             // "1980-5-3"; parse errors are swallowed.
             get
             {
-                DateTime? val = null;
+                DateTime? result = null;
                 if (!string.IsNullOrEmpty(DataUrodzeniaStr))
                     try
                     {
-                        val = DateTime.ParseExact(DataUrodzeniaStr, FormatDatyUrodzeniaStr, null);
+                        result = DateTime.ParseExact(DataUrodzeniaStr, FormatDatyUrodzeniaStr, null);
                     }
                     catch { }
-                return val;
+                return result;
             }
             set
             {
