@@ -79,35 +79,35 @@ namespace EvlaZa.Model
         {
             get
             {
-                string temp = "";
+                string rybyOpis = "";
 
                 if (Gatunek != null)
                 {
-                    temp += "Gatunek " + Gatunek.Nazwa + "; ";
+                    rybyOpis += "Gatunek " + Gatunek.Nazwa + "; ";
                 }
 
                 if (ilosc != null)
                 {
-                    temp += string.Format("Ilość: {0}; ", Ilosc.Value);
+                    rybyOpis += string.Format("Ilość: {0}; ", Ilosc.Value);
                 }
 
                 if (waga != null)
                 {
-                    temp += string.Format("Waga: {0}; ", Waga.Value);
+                    rybyOpis += string.Format("Waga: {0}; ", Waga.Value);
                 }
 
                 if (wartosc != null)
                 {
-                    temp += string.Format("Wartość: {0}; ", Wartosc.Value);
+                    rybyOpis += string.Format("Wartość: {0}; ", Wartosc.Value);
                 }
 
                 // A whitespace-only Opis is left out.
                 if (!string.IsNullOrWhiteSpace(Opis))
                 {
-                    temp += "Opis: " + Opis;
+                    rybyOpis += "Opis: " + Opis;
                 }
 
-                return temp;
+                return rybyOpis;
             }
             
         }

@@ -58,21 +58,21 @@ namespace EvlaZa.Model
         {
             get
             {
-                string temp = "";
+                string sprzetuOpis = "";
 
                 if (Sprzet != null)
                 {
-                    temp += Sprzet.Nazwa + "; ";
+                    sprzetuOpis += Sprzet.Nazwa + "; ";
                 }
 
-                temp += string.Format("Ilość: {0}; ", Ilosc);
+                sprzetuOpis += string.Format("Ilość: {0}; ", Ilosc);
 
                 if (!string.IsNullOrWhiteSpace(Opis))
                 {
-                    temp += "Opis: " + Opis;
+                    sprzetuOpis += "Opis: " + Opis;
                 }
 
-                return temp;
+                return sprzetuOpis;
             }
         }
 
