@@ -245,8 +245,7 @@ namespace EvlaZa.Konfiguracja
 
                         // Parsed with the invariant culture to match how the value is written, so
                         // "10.5" reads the same under any locale.
-                        var wynik = float.Parse(configString.Value, CultureInfo.InvariantCulture);
-                        rozmiarCzcionki = wynik;
+                        rozmiarCzcionki = float.Parse(configString.Value, CultureInfo.InvariantCulture);
                     }
                     catch
                     {
