@@ -11,7 +11,7 @@ namespace EvlaZa.DostepDoDanych
         public static DataLoadOptions OsobyKontrolowaneLoadOptions;
 
         /// <summary>
-        /// These static fields are assigned by the static constructor (SkompilowaneZapytania.1.cs).
+        /// These static fields are assigned by the static constructor (SkompilowaneZapytania.Inicjalizacja.cs).
         /// A DataContext accepts LoadOptions only before it runs its first query, so assign them
         /// right after creating the context.
         /// </summary>
