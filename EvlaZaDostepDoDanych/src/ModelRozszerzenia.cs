@@ -5,7 +5,7 @@ namespace EvlaZa.DostepDoDanych
     public static class ModelRozszerzenia
     {
         /// <summary>
-        /// Brak maps to null so it is stored as an empty column; the mapping must stay in step with
+        /// Niezdefiniowane maps to null so it is stored as an empty column; the mapping must stay in step with
         /// JakoRodzajSprawy.
         /// </summary>
         public static char? DajKod(this RodzajSprawy rodzaj)
@@ -20,7 +20,7 @@ namespace EvlaZa.DostepDoDanych
             }
         }
         /// <summary>
-        /// Null becomes Brak, the inverse of DajKod; unknown characters throw rather than falling
+        /// Null becomes Niezdefiniowane, the inverse of DajKod; unknown characters throw rather than falling
         /// back.
         /// </summary>
         public static RodzajSprawy JakoRodzajSprawy(this char? kod)
@@ -38,7 +38,7 @@ namespace EvlaZa.DostepDoDanych
             return rodzaj;
         }
         /// <summary>
-        /// 'K' is also the code for Kontrola; the two are told apart only by which column and
+        /// 'K' is also the code for RodzajSprawy.Karna; the two are told apart only by which column and
         /// parser read them.
         /// </summary>
         public static char? DajKod(this RodzajMandatu rodzaj)
@@ -66,8 +66,8 @@ namespace EvlaZa.DostepDoDanych
             }
         }
         /// <summary>
-        /// Null becomes Brak; unknown characters throw, whereas RodzajMandatuParser.Parse returns
-        /// Brak for them.
+        /// Null becomes Niezdefiniowany; unknown characters throw, whereas RodzajMandatuParser.Parse returns
+        /// Niezdefiniowany for them.
         /// </summary>
         public static RodzajMandatu JakoRodzajMandatu(this char? kod)
         {

@@ -4,7 +4,7 @@ namespace EvlaZa.DostepDoDanych
     public static class RodzajMandatuParser
     {
         /// <summary>
-        /// Null input yields null; any unrecognised code maps to Brak instead of throwing, unlike
+        /// Null input yields null; any unrecognised code maps to Niezdefiniowany instead of throwing, unlike
         /// JakoRodzajMandatu.
         /// </summary>
         public static RodzajMandatu? Parse(char? kod)

@@ -4,7 +4,7 @@ namespace EvlaZa.DostepDoDanych
     public static class RodzajSprawyParser
     {
         /// <summary>
-        /// Null input yields null, but any unrecognised code yields Brak rather than an error,
+        /// Null input yields null, but any unrecognised code yields Niezdefiniowane rather than an error,
         /// unlike JakoRodzajSprawy, which throws on unknown characters.
         /// </summary>
         public static RodzajSprawy? Parse(char? kod)
