@@ -464,7 +464,7 @@ namespace EvlaZa.DostepDoDanych
                 // A registered address (AdresZameldowania) is always created, even when every
                 // AdrMel column is null. Callers therefore never receive null for
                 // AdresZameldowania, only an Adres whose fields may all be null.
-                Adres adrMel = new Adres
+                wynik.AdresZameldowania = new Adres
                 {
                     Ulica = osoba.AdrMelUlica,
                     NrDomu = osoba.AdrMelNrDomu,
@@ -473,14 +473,13 @@ namespace EvlaZa.DostepDoDanych
                     Miejscowosc = DajMiejscowoscDTO(osoba.AdrMelMiejscowoscDAO),
                     Poczta = DajMiejscowoscDTO(osoba.AdrMelPocztaDAO)
                 };
-                wynik.AdresZameldowania = adrMel;
                 // A residence address (AdresZamieszkania) is created only when at least one AdrZam
                 // column holds a value. When all six columns are null, AdresZamieszkania stays
                 // unset. Reading a person back keeps the difference between "no residence address"
                 // and "an empty one".
                 if (osoba.AdrZamUlica != null || osoba.AdrZamNrDomu != null || osoba.AdrZamNrLokalu != null || osoba.AdrZamKodPocztowy != null || osoba.AdrZamMiejscowosc != null || osoba.AdrZamPoczta != null)
                 {
-                    Adres adrZam = new Adres
+                    wynik.AdresZamieszkania = new Adres
                     {
                         Ulica = osoba.AdrZamUlica,
                         NrDomu = osoba.AdrZamNrDomu,
@@ -489,7 +488,6 @@ namespace EvlaZa.DostepDoDanych
                         Miejscowosc = DajMiejscowoscDTO(osoba.AdrZamMiejscowoscDAO),
                         Poczta = DajMiejscowoscDTO(osoba.AdrZamPocztaDAO)
                     };
-                    wynik.AdresZamieszkania = adrZam;
                 }
             }
 
