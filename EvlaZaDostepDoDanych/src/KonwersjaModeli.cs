@@ -44,7 +44,7 @@ namespace EvlaZa.DostepDoDanych
                     Imie = straznik.Imie,
                     NazwaSkr = straznik.NazwaSkr,
                     CzyAktywny = straznik.CzyAktywny
-                }; ;
+                };
             }
 
             return wynik;
@@ -415,7 +415,7 @@ namespace EvlaZa.DostepDoDanych
                     wynik.AdrMelKodPocztowy = adrMel.KodPocztowy;
                     wynik.AdrMelMiejscowosc = adrMel.Miejscowosc?.Id;
                     wynik.AdrMelPoczta = adrMel.Poczta?.Id;
-                };
+                }
                 if(osoba.AdresZamieszkania != null)
                 {
                     Adres adrZam = osoba.AdresZamieszkania;
@@ -425,7 +425,7 @@ namespace EvlaZa.DostepDoDanych
                     wynik.AdrZamKodPocztowy = adrZam.KodPocztowy;
                     wynik.AdrZamMiejscowosc = adrZam.Miejscowosc?.Id;
                     wynik.AdrZamPoczta = adrZam.Poczta?.Id;
-                };
+                }
             }
 
             return wynik;
