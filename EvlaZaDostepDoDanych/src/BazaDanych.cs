@@ -22,7 +22,7 @@ namespace EvlaZa.DostepDoDanych
 		#region Konstruktor & Connection
 
 		/// <summary>
-		/// Inicjalizuje now instancj klasy BazaDanych.
+		/// Inicjalizuje nową instancję klasy BazaDanych.
 		/// </summary>
 		public BazaDanych()
             : this(false)
@@ -30,7 +30,7 @@ namespace EvlaZa.DostepDoDanych
         }
 
 		/// <summary>
-		/// Inicjalizuje now instancj klasy BazaDanych.
+		/// Inicjalizuje nową instancję klasy BazaDanych.
 		/// </summary>
 		/// <param name="connectionString">The connection string.</param>
 		public BazaDanych(string connectionString)
@@ -39,21 +39,21 @@ namespace EvlaZa.DostepDoDanych
         }
 
 		/// <summary>
-		/// Inicjalizuje now instancj klasy BazaDanych.
+		/// Inicjalizuje nową instancję klasy BazaDanych.
 		/// </summary>
-		/// <param name="otworzPolaczenie">Czy od razu otworzy poczenie</param>
+		/// <param name="otworzPolaczenie">Czy od razu otworzyć połączenie</param>
 		public BazaDanych(bool otworzPolaczenie)
             : this(otworzPolaczenie, null)
         {
         }
 
-		//true oznacza, że obiekt zarzdza poczeniem (tworzy je i zamyka), a false - zarzdza innych obiektem
+		//true oznacza, że obiekt zarządza połączeniem (tworzy je i zamyka), a false - zarządza innych obiektem
 		private bool zamykacPolaczenie = true;
 
 		/// <summary>
-		/// Inicjalizuje now instancj klasy BazaDanych.
+		/// Inicjalizuje nową instancję klasy BazaDanych.
 		/// </summary>
-		/// <param name="otworzPolaczenie">Czy od razu otworzy poczenie</param>
+		/// <param name="otworzPolaczenie">Czy od razu otworzyć połączenie</param>
 		/// <param name="connectionString">The connection string.</param>
 		public BazaDanych(bool otworzPolaczenie, string connectionString)
         {
@@ -73,7 +73,7 @@ namespace EvlaZa.DostepDoDanych
         }
 
 		/// <summary>
-		/// Inicjalizuje now instancj klasy BazaDanych.
+		/// Inicjalizuje nową instancję klasy BazaDanych.
 		/// </summary>
 		public BazaDanych(IDbConnection polaczenie)
         {
@@ -918,7 +918,7 @@ namespace EvlaZa.DostepDoDanych
 		/// <summary>
 		/// Metoda zmiany sprawy.
 		/// </summary>
-		/// <remarks>Najpierw usuwane s wszystkie powizane rekordy, potem dodawane s ponownie.</remarks>
+		/// <remarks>Najpierw usuwane są wszystkie powiązane rekordy, potem dodawane są ponownie.</remarks>
 		public void ZmienSprawe(Sprawa sprawa)
 		{
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
