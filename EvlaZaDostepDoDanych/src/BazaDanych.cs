@@ -1031,10 +1031,10 @@ namespace EvlaZa.DostepDoDanych
 		{
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
 			{
-				var dao = KonwersjaModeli.DajZakwestionowanySpzretDAO(idSprawy, sprzet);
+				var sprzetDAO = KonwersjaModeli.DajZakwestionowanySpzretDAO(idSprawy, sprzet);
 
-				DCHelper.Kontekst.ZakwestionowanySprzetDAO.Attach(dao);
-				DCHelper.Kontekst.ZakwestionowanySprzetDAO.DeleteOnSubmit(dao);
+				DCHelper.Kontekst.ZakwestionowanySprzetDAO.Attach(sprzetDAO);
+				DCHelper.Kontekst.ZakwestionowanySprzetDAO.DeleteOnSubmit(sprzetDAO);
 				DCHelper.ZapiszZmiany();
 			}
 		}
@@ -1082,10 +1082,10 @@ namespace EvlaZa.DostepDoDanych
 		{
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
 			{
-				var dao = KonwersjaModeli.DajZakwestionowanaRybeDAO(idSprawy, ryba);
+				var rybaDAO = KonwersjaModeli.DajZakwestionowanaRybeDAO(idSprawy, ryba);
 
-				DCHelper.Kontekst.ZakwestionowanaRybaDAO.Attach(dao);
-				DCHelper.Kontekst.ZakwestionowanaRybaDAO.DeleteOnSubmit(dao);
+				DCHelper.Kontekst.ZakwestionowanaRybaDAO.Attach(rybaDAO);
+				DCHelper.Kontekst.ZakwestionowanaRybaDAO.DeleteOnSubmit(rybaDAO);
 				DCHelper.ZapiszZmiany();
 			}
 		}
