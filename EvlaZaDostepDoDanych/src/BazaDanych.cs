@@ -847,15 +847,13 @@ namespace EvlaZa.DostepDoDanych
 
 		public OsobaKontrolowana DajOsobeKontrolowana(int id)
 		{
-			OsobaKontrolowana osoba = null;
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString, true))
 			{
 				DCHelper.Kontekst.LoadOptions = SkompilowaneZapytania.OsobyKontrolowaneLoadOptions;
 				
                 var osobaDAO = DCHelper.Kontekst.OsobyKontrolowaneDAO.FirstOrDefault(o => o.Id == id);
-                osoba = KonwersjaModeli.DajOsobeKontrolowanaDTO(osobaDAO);
+                return KonwersjaModeli.DajOsobeKontrolowanaDTO(osobaDAO);
 			}
-			return osoba;
 		}
 
 		public OsobaKontrolowana[] DajOsobyKontrolowane()
@@ -1119,48 +1117,40 @@ namespace EvlaZa.DostepDoDanych
 
 		public SprawaSkrot[] DajSprawySkrot()
 		{
-			SprawaSkrot[] sprawy = null;
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
 			{
-				sprawy = SkompilowaneZapytania.DajSprawySkrot(DCHelper.Kontekst).ToArray();
+				return SkompilowaneZapytania.DajSprawySkrot(DCHelper.Kontekst).ToArray();
 
 			}
-			return sprawy;
 		}
 
 		public SprawaSkrot[] DajSprawySkrot(FiltrSpraw filtr)
 		{
 			filtr._BazaRodzajSprawyKod = filtr.RodzajSprawy.DajKod();
 			
-            SprawaSkrot[] sprawy = null;
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
 			{
-				sprawy = SkompilowaneZapytania.DajSprawySkrotFiltrQ(DCHelper.Kontekst, filtr).ToArray();
+				return SkompilowaneZapytania.DajSprawySkrotFiltrQ(DCHelper.Kontekst, filtr).ToArray();
 
 			}
-			return sprawy;
 		}
 
 		public SprawaSkrot[] DajSprawySkrotOsoby(int idOsoby)
 		{
-			SprawaSkrot[] sprawy = null;
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
 			{
-				sprawy = SkompilowaneZapytania.DajSprawySkrotOsoby(DCHelper.Kontekst, idOsoby).ToArray();
+				return SkompilowaneZapytania.DajSprawySkrotOsoby(DCHelper.Kontekst, idOsoby).ToArray();
 
 			}
-			return sprawy;
 		}
 
 		public SprawaSkrot[] DajSprawySkrotBezOsoby()
 		{
-			SprawaSkrot[] sprawy = null;
 			using (var DCHelper = new DataContextHelper(dataContext, connectionString))
 			{
-				sprawy = SkompilowaneZapytania.DajSprawySkrotBezOsoby(DCHelper.Kontekst).ToArray();
+				return SkompilowaneZapytania.DajSprawySkrotBezOsoby(DCHelper.Kontekst).ToArray();
 
 			}
-			return sprawy;
 		}
 
 		public SprawaSkrot[] DajSprawySkrotOsobyFiltr(int? idOsoby, FiltrSpraw filtrSpraw)
@@ -1437,8 +1427,7 @@ namespace EvlaZa.DostepDoDanych
 		{
 			using (var DCC = new DataContextHelper(dataContext, connectionString))
 			{
-				var stats = SkompilowaneZapytania.DajWartosciZakwestionowanejRybyWgGatunkuFiltr(DCC.Kontekst, filtr);
-				return stats
+				return SkompilowaneZapytania.DajWartosciZakwestionowanejRybyWgGatunkuFiltr(DCC.Kontekst, filtr)
 					.GroupBy(s => s.Nazwa)
 					.Select(grupa =>
 						new Statystyka()
