@@ -870,41 +870,41 @@ namespace EvlaZa.Logika
                     // all have Id 0 and equal each other, so they are picked with Where, not with
                     // Except (which keeps distinct items only). The queries are lazy and run in the
                     // loops below.
-                    var doDodania1 = sprawa.Mandaty.Where(m => !stara.Mandaty.Contains(m));
-                    var doZmiany1 = sprawa.Mandaty.Intersect(stara.Mandaty);
-                    var doUsuniecia1 = stara.Mandaty.Except(sprawa.Mandaty);
+                    var mandatyDoDodania = sprawa.Mandaty.Where(m => !stara.Mandaty.Contains(m));
+                    var mandatyDoZmiany = sprawa.Mandaty.Intersect(stara.Mandaty);
+                    var mandatyDoUsuniecia = stara.Mandaty.Except(sprawa.Mandaty);
 
-                    var doDodania2 = sprawa.ZakwestionowanySprzet.Where(z => !stara.ZakwestionowanySprzet.Contains(z));
-                    var doZmiany2 = sprawa.ZakwestionowanySprzet.Intersect(stara.ZakwestionowanySprzet);
-                    var doUsuniecia2 = stara.ZakwestionowanySprzet.Except(sprawa.ZakwestionowanySprzet);
+                    var sprzetDoDodania = sprawa.ZakwestionowanySprzet.Where(z => !stara.ZakwestionowanySprzet.Contains(z));
+                    var sprzetDoZmiany = sprawa.ZakwestionowanySprzet.Intersect(stara.ZakwestionowanySprzet);
+                    var sprzetDoUsuniecia = stara.ZakwestionowanySprzet.Except(sprawa.ZakwestionowanySprzet);
 
-                    var doDodania3 = sprawa.ZakwestionowaneRyby.Where(r => !stara.ZakwestionowaneRyby.Contains(r));
-                    var doZmiany3 = sprawa.ZakwestionowaneRyby.Intersect(stara.ZakwestionowaneRyby);
-                    var doUsuniecia3 = stara.ZakwestionowaneRyby.Except(sprawa.ZakwestionowaneRyby);
+                    var rybyDoDodania = sprawa.ZakwestionowaneRyby.Where(r => !stara.ZakwestionowaneRyby.Contains(r));
+                    var rybyDoZmiany = sprawa.ZakwestionowaneRyby.Intersect(stara.ZakwestionowaneRyby);
+                    var rybyDoUsuniecia = stara.ZakwestionowaneRyby.Except(sprawa.ZakwestionowaneRyby);
 
                     // The case row is saved before its child items, and all of it completes or
                     // rolls back together in this transaction.
                     bazyDanych.ZmienSprawe(toSave);
 
-                    foreach (var item in doDodania1)
+                    foreach (var item in mandatyDoDodania)
                         bazyDanych.DodajMandatDoSprawy(sprawa.Id, item);
-                    foreach (var item in doZmiany1)
+                    foreach (var item in mandatyDoZmiany)
                         bazyDanych.ZmienMandat(sprawa.Id, item);
-                    foreach (var item in doUsuniecia1)
+                    foreach (var item in mandatyDoUsuniecia)
                         bazyDanych.UsunMandatZeSprawy(sprawa.Id, item);
 
-                    foreach (var item in doDodania2)
+                    foreach (var item in sprzetDoDodania)
                         bazyDanych.DodajZakwestionowanySprzetDoSprawy(sprawa.Id, item);
-                    foreach (var item in doZmiany2)
+                    foreach (var item in sprzetDoZmiany)
                         bazyDanych.ZmienZakwestinonowanySprzet(sprawa.Id, item);
-                    foreach (var item in doUsuniecia2)
+                    foreach (var item in sprzetDoUsuniecia)
                         bazyDanych.UsunZakwestionowanySprzetZeSprawy(sprawa.Id, item);
 
-                    foreach (var item in doDodania3)
+                    foreach (var item in rybyDoDodania)
                         bazyDanych.DodajZakwestionowanaRybeDoSprawy(sprawa.Id, item);
-                    foreach (var item in doZmiany3)
+                    foreach (var item in rybyDoZmiany)
                         bazyDanych.ZmienZakwestinonowanaRybe(sprawa.Id, item);
-                    foreach (var item in doUsuniecia3)
+                    foreach (var item in rybyDoUsuniecia)
                         bazyDanych.UsunZakwestionowanaRybeZeSprawy(sprawa.Id, item);
 
                     transakcja.Complete();
