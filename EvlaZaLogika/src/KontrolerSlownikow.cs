@@ -932,12 +932,12 @@ namespace EvlaZa.Logika
                         // The reporter must not be null once ids are given. Start, one step per
                         // case and end are reported; the end is reported even after cancelling.
                         reporter.RaportPoczatekPracyEx(idSpraw.Length);
-                        foreach (var sprawa in idSpraw)
+                        foreach (var idSprawy in idSpraw)
                         {
                             // Each case is loaded as stored (its description stays encrypted),
                             // its working flag and user are set and it is written back; all
                             // cases are saved together when the scope completes.
-                            var dowod = bazyDanych.DajSprawe(sprawa);
+                            var dowod = bazyDanych.DajSprawe(idSprawy);
                             dowod.Flaga = SprawaFlaga.ZmienFlageRobocza(dowod.Flaga, ustawicRobocza);
                             dowod.Oper = KontrolerLogowania.ZalogowanyUzytkownik.Nazwa;
                             bazyDanych.ZmienSprawe(dowod);
