@@ -278,7 +278,7 @@ namespace EvlaZa.Logika
             {
                 // A null result from the database layer is replaced by an empty Statystyka, so
                 // callers never receive null here.
-                return bazaDanych.DajLiczbeMandatowZeSprawamiPozaOkresSprawAleWOkresMandatow(filtr) ?? new Statystyka(); ;
+                return bazaDanych.DajLiczbeMandatowZeSprawamiPozaOkresSprawAleWOkresMandatow(filtr) ?? new Statystyka();
             }
         }
 

@@ -58,7 +58,7 @@ namespace EvlaZa.Logika
                 parametry.KatalogKopiiDanych = bazaDanych.DajParametrGlobalny(NazwyParametrowGlobalnych.ParamKopiaDanychKatalog);
                 // Report backups share the data backup directory; there is no separate parameter
                 // for them.
-                parametry.KatalogKopiiRaportow = parametry.KatalogKopiiDanych; ;
+                parametry.KatalogKopiiRaportow = parametry.KatalogKopiiDanych;
 
                 // Defaults to 12 only when the parameter is missing or empty. If the text is
                 // present but not a number, TryParse sets the value to 0, not 12.
