@@ -13,7 +13,7 @@ namespace EvlaZa.Logika
         #region Interfejs publiczny
 
         /// <summary>
-        /// Zwraca liczbê spraw spe³niaj¹cych okreœlone filtrowanie
+        /// Zwraca liczbę spraw spełniających określone filtrowanie
         /// </summary>
         public int DajLiczbeSpraw(FiltrSpraw filtr)
         {
@@ -34,7 +34,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw spe³niaj¹cych okreœlone filtrowanie, pogrupowan¹ wg rodzaju
+        /// Zwraca liczbę spraw spełniających określone filtrowanie, pogrupowaną wg rodzaju
         /// </summary>
         public Statystyka[] DajLiczbeSprawWgRodzaju(FiltrSpraw filtr)
         {
@@ -77,7 +77,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw spe³niaj¹cych okreœlone filtrowanie, pogrupowan¹ wg Sposobu Za³atwienia
+        /// Zwraca liczbę spraw spełniających określone filtrowanie, pogrupowaną wg Sposobu Załatwienia
         /// </summary>
         public Statystyka[] DajLiczbeSprawWgSposobuZalatwienia(FiltrSpraw filtr)
         {
@@ -99,7 +99,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw spe³niaj¹cych okreœlone filtrowanie, pogrupowan¹ wg Organu Skieruj¹cego Sprawê
+        /// Zwraca liczbę spraw spełniających określone filtrowanie, pogrupowaną wg Organu Skierującego Sprawę
         /// </summary>
         public Statystyka[] DajLiczbeSprawWgMiejscaSkierowania(FiltrSpraw filtr)
         {
@@ -121,7 +121,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw spe³niaj¹cych okreœlone filtrowanie, pogrupowan¹ wg Miejscowoœci Pope³nienia Czynu
+        /// Zwraca liczbę spraw spełniających określone filtrowanie, pogrupowaną wg Miejscowości Popełnienia Czynu
         /// </summary>
         public Statystyka[] DajLiczbeSprawWgMiejscowosciPopelnieniaCzyny(FiltrSpraw filtr)
         {
@@ -143,7 +143,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw spe³niaj¹cych okreœlone filtrowanie, pogrupowan¹ wg Zbiornika Wodnego
+        /// Zwraca liczbę spraw spełniających określone filtrowanie, pogrupowaną wg Zbiornika Wodnego
         /// </summary>
         public Statystyka[] DajLiczbeSprawWgZbiornikaWodnego(FiltrSpraw filtr)
         {
@@ -165,7 +165,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw spe³niaj¹cych okreœlone filtrowanie, pogrupowan¹ wg SSR
+        /// Zwraca liczbę spraw spełniających określone filtrowanie, pogrupowaną wg SSR
         /// </summary>
         public Statystyka[] DajLiczbeSprawWgSpolecznejStrazyRybackiej(FiltrSpraw filtr)
         {
@@ -187,7 +187,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw, z mandatami wystawionymi przez ró¿ne organy spe³niaj¹cych okreœlone filtrowanie
+        /// Zwraca liczbę spraw, z mandatami wystawionymi przez różne organy spełniających określone filtrowanie
         /// </summary>
         public Statystyka[] DajMandatyWgOrganuWystawiajacego(FiltrSpraw filtr)
         {
@@ -249,7 +249,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca liczbê spraw, które maj¹ mandaty z datami spoza okresu spraw ale wewn¹trz okresu mandatów
+        /// Zwraca liczbę spraw, które mają mandaty z datami spoza okresu spraw ale wewnątrz okresu mandatów
         /// </summary>
         public int DajLiczbeSprawZMandatamiPozaOkresMandatowAleWOkresSpraw(FiltrSpraw filtr)
         {
@@ -265,7 +265,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca iloœæ mandatów i sumê kwot mandatów, które maj¹ sprawy z datami spoza okresu spraw ale wewn¹trz okresu mandatów
+        /// Zwraca ilość mandatów i sumę kwot mandatów, które mają sprawy z datami spoza okresu spraw ale wewnątrz okresu mandatów
         /// </summary>
         public Statystyka DajLiczbeMandatowZeSprawamiPozaOkresSprawAleWOkresMandatow(FiltrSpraw filtr)
         {
@@ -283,7 +283,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca ³¹czn¹ sumê sprzêtu zakwestionowanego w sprawie
+        /// Zwraca łączną sumę sprzętu zakwestionowanego w sprawie
         /// </summary>
         public int DajLiczbeZakwestionowanegoSprzetuSuma(FiltrSpraw filtr)
         {
@@ -323,7 +323,7 @@ namespace EvlaZa.Logika
         }
 
         /// <summary>
-        /// Zwraca iloœæ ró¿nych gatunków zakwestionowanej ryby
+        /// Zwraca ilość różnych gatunków zakwestionowanej ryby
         /// </summary>
         public Statystyka[] DajLiczbeZakwestionowanejRybyWgGatunku(FiltrSpraw filtr)
         {
@@ -351,7 +351,7 @@ namespace EvlaZa.Logika
         #region Implementacja
 
         /// <summary>
-        /// Raportuje wyj¹tek, jeœli w filtrze znajduj¹ siê filtry imienia / nazwiska osoby
+        /// Raportuje wyjątek, jeśli w filtrze znajdują się filtry imienia / nazwiska osoby
         /// </summary>
         private void ZapewnijBrakFiltraNazwiskoImie(FiltrSpraw filtr)
         {
