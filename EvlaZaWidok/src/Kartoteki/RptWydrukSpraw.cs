@@ -24,14 +24,14 @@ namespace EvlaZa.Widok.Kartoteki
             kolumna.StylKolumny.Width = 25;
             this.menDetale.DodajKolumne(kolumna);
             this.menDetale.DodajKolumne(new KolumnaWyliczana("Opis", "Opis"));
-            foreach (KolumnaRaportu kolumna2 in this.menDetale.Kolumny)
+            foreach (KolumnaRaportu kolumnaDetali in this.menDetale.Kolumny)
             {
-                kolumna2.PokazLinie = false;
-                kolumna2.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.LeftTop;
-                kolumna2.MarginesGora = 25.0;
-                kolumna2.MarginesLewo = 50.0;
-                kolumna2.MarginesPrawo = 25.0;
-                kolumna2.MarginesDol = 25.0;
+                kolumnaDetali.PokazLinie = false;
+                kolumnaDetali.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.LeftTop;
+                kolumnaDetali.MarginesGora = 25.0;
+                kolumnaDetali.MarginesLewo = 50.0;
+                kolumnaDetali.MarginesPrawo = 25.0;
+                kolumnaDetali.MarginesDol = 25.0;
             }
         }
 

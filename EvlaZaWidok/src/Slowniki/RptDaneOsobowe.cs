@@ -26,14 +26,14 @@ namespace EvlaZa.Widok.Slowniki
             kolumna = new KolumnaWyliczana("Opis", "Opis");
             kolumna.MarginesLewo = 100.0;
             this.menDetale.DodajKolumne(kolumna);
-            foreach (KolumnaRaportu kolumna2 in this.menDetale.Kolumny)
+            foreach (KolumnaRaportu kolumnaDetali in this.menDetale.Kolumny)
             {
-                kolumna2.PokazLinie = false;
-                kolumna2.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.RightMiddle;
-                kolumna2.MarginesGora = 25.0;
-                kolumna2.MarginesLewo = 50.0;
-                kolumna2.MarginesPrawo = 25.0;
-                kolumna2.MarginesDol = 25.0;
+                kolumnaDetali.PokazLinie = false;
+                kolumnaDetali.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.RightMiddle;
+                kolumnaDetali.MarginesGora = 25.0;
+                kolumnaDetali.MarginesLewo = 50.0;
+                kolumnaDetali.MarginesPrawo = 25.0;
+                kolumnaDetali.MarginesDol = 25.0;
             }
         }
 
@@ -118,14 +118,14 @@ namespace EvlaZa.Widok.Slowniki
             kolumna = new KolumnaWyliczana("Opis", "Opis");
             kolumna.MarginesLewo = 100.0;
             kolumnRaportu.DodajKolumne(kolumna);
-            foreach (KolumnaRaportu kolumna2 in kolumnRaportu.Kolumny)
+            foreach (KolumnaRaportu kolumnaDetali in kolumnRaportu.Kolumny)
             {
-                kolumna2.PokazLinie = false;
-                kolumna2.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.RightMiddle;
-                kolumna2.MarginesGora = 25.0;
-                kolumna2.MarginesLewo = 50.0;
-                kolumna2.MarginesPrawo = 25.0;
-                kolumna2.MarginesDol = 25.0;
+                kolumnaDetali.PokazLinie = false;
+                kolumnaDetali.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.RightMiddle;
+                kolumnaDetali.MarginesGora = 25.0;
+                kolumnaDetali.MarginesLewo = 50.0;
+                kolumnaDetali.MarginesPrawo = 25.0;
+                kolumnaDetali.MarginesDol = 25.0;
             }
 
             List<KodOpis> kodOpiss = new List<KodOpis>();
