@@ -347,10 +347,10 @@ namespace EvlaZa.Widok
 					// 25-character name among two becomes its first 18 characters followed by
 					// "...".
 					int dlugoscNazwySkr = sprawa.SposobyZalatwienia.Count > 1 ? 18 : int.MaxValue;
-					var nazwySposobow = sprawa.SposobyZalatwienia
-						.Select(s => new { s, nazwaLen = Math.Min(s.Nazwa.Length, dlugoscNazwySkr) })
-						.Select(d => new { d, sufix = d.nazwaLen < d.s.Nazwa.Length ? "..." : "" })
-						.Select(d => d.d.s.Nazwa.Substring(0, d.d.nazwaLen) + d.sufix)
+					var nazwySposobow = (from s in sprawa.SposobyZalatwienia
+						let nazwaLen = Math.Min(s.Nazwa.Length, dlugoscNazwySkr)
+						let sufix = nazwaLen < s.Nazwa.Length ? "..." : ""
+						select s.Nazwa.Substring(0, nazwaLen) + sufix)
 						.ToArray();
 					txtSposobZalatwienia.Text = string.Join(", ", nazwySposobow);
 				}
@@ -362,10 +362,10 @@ namespace EvlaZa.Widok
 				if (sprawa.SkierowaniaSprawy != null && sprawa.SkierowaniaSprawy.Count > 0)
 				{
 					int dlugoscNazwySkr = sprawa.SkierowaniaSprawy.Count > 1 ? 18 : int.MaxValue;
-					var nazwySkierowan = sprawa.SkierowaniaSprawy
-						.Select(s => new { s, nazwaLen = Math.Min(s.Nazwa.Length, dlugoscNazwySkr) })
-						.Select(d => new { d, sufix = d.nazwaLen < d.s.Nazwa.Length ? "..." : "" })
-						.Select(d => d.d.s.Nazwa.Substring(0, d.d.nazwaLen) + d.sufix)
+					var nazwySkierowan = (from s in sprawa.SkierowaniaSprawy
+						let nazwaLen = Math.Min(s.Nazwa.Length, dlugoscNazwySkr)
+						let sufix = nazwaLen < s.Nazwa.Length ? "..." : ""
+						select s.Nazwa.Substring(0, nazwaLen) + sufix)
 						.ToArray();
 					txtSkierowano.Text = string.Join(", ", nazwySkierowan);
 				}
