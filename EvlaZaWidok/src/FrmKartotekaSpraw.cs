@@ -405,7 +405,7 @@ namespace EvlaZa.Widok
 							parametry.Add(ryba.Wartosc.Value.ToString("C"));
 						}
 						var opis = string.IsNullOrEmpty(ryba.Opis) ? "" : " " + ryba.Opis;
-						this.txtOpis.AppendText((ryba.Gatunek.Nazwa + " " + string.Join(", ",parametry.ToArray()) + opis));
+						this.txtOpis.AppendText(ryba.Gatunek.Nazwa + " " + string.Join(", ",parametry.ToArray()) + opis);
 					}
 				}
 				if (sprawa.ZakwestionowanySprzet.Count > 0)
@@ -416,7 +416,7 @@ namespace EvlaZa.Widok
 					{
 						this.txtOpis.AppendText(Environment.NewLine);
 						var opis = string.IsNullOrEmpty(sprzet.Opis) ? "" : " " + sprzet.Opis;
-						this.txtOpis.AppendText((sprzet.Sprzet.Nazwa + " " + sprzet.Ilosc.ToString("0 'szt.'") + opis));
+						this.txtOpis.AppendText(sprzet.Sprzet.Nazwa + " " + sprzet.Ilosc.ToString("0 'szt.'") + opis);
 					}
 				}
 				if (!string.IsNullOrEmpty(sprawa.ZakwestionowanoInne))
