@@ -11,8 +11,8 @@ namespace EvlaZa.Widok.Kontrolki
         /// <summary>
         /// Ustawia textboxy i comboboxy w danej kontrolce jako "Read Only"
         /// </summary>
-        /// <param name="panel">Panel, kt√≥rego kontrolki nale≈ºy zmieniƒá na "Read Only"</param>
-        /// <param name="readOnly">Warto≈õƒá okre≈õlajƒÖca czy ustawiƒá "Read Only"</param>
+        /// <param name="panel">Panel, którego kontrolki należy zmienić na "Read Only"</param>
+        /// <param name="readOnly">Wartość określająca czy ustawić "Read Only"</param>
         public static void WszystkieKontrolkiReadOnly(Control panel, bool readOnly)
         {
             // Only direct children are handled; containers are handled through recursion.
@@ -44,10 +44,10 @@ namespace EvlaZa.Widok.Kontrolki
         }
 
         /// <summary>
-        /// Ustawia czcionkƒô na formie wg ustawie≈Ñ u≈ºytkownika
+        /// Ustawia czcionkę na formie wg ustawień użytkownika
         /// </summary>
-        /// <param name="forma">Formularz, kt√≥ry ma mieƒá ustawionƒÖ czcionkƒô</param>
-        /// <returns>Informacjƒô, czy uda≈Ço siƒô ustawiƒá czcionkƒô</returns>
+        /// <param name="forma">Formularz, który ma mieć ustawioną czcionkę</param>
+        /// <returns>Informację, czy udało się ustawić czcionkę</returns>
         public static bool UstawCzcionkeWgUstawien(Control forma)
         {
             bool ustawiono = false;
@@ -75,11 +75,11 @@ namespace EvlaZa.Widok.Kontrolki
         }
 
         /// <summary>
-        /// Daje rozmiar czcionki ustawiony w ustawieniach u≈ºytkownika
+        /// Daje rozmiar czcionki ustawiony w ustawieniach użytkownika
         /// </summary>
-        /// <param name="domyslnyRozmiar">Domy≈õlny rozmiar czcionki, je≈õli nie ma ustawienia w ustawieniach
-        /// u≈ºytkownika</param>
-        /// <returns>Rozmiar czcionki ustawiony w ustawieniach lub domy≈õlny</returns>
+        /// <param name="domyslnyRozmiar">Domyślny rozmiar czcionki, jeśli nie ma ustawienia w ustawieniach
+        /// użytkownika</param>
+        /// <returns>Rozmiar czcionki ustawiony w ustawieniach lub domyślny</returns>
         public static float DajRozmiarCzcionkiWUstawieniach(float domyslnyRozmiar)
         {
             // Unlike the methods above, an exception from the settings manager is not caught here.
@@ -87,12 +87,12 @@ namespace EvlaZa.Widok.Kontrolki
         }
 
         /// <summary>
-        /// Daje czcionkƒô opartƒÖ na wzorcowej, ale ze zmienionym rozmiarem z ustawie≈Ñ u≈ºytkownika
+        /// Daje czcionkę opartą na wzorcowej, ale ze zmienionym rozmiarem z ustawień użytkownika
         /// </summary>
-        /// <param name="czcionkaWzorcowa">Czcionka u≈ºywana do wygenerowania docelowej czcionki - nie jest
+        /// <param name="czcionkaWzorcowa">Czcionka używana do wygenerowania docelowej czcionki - nie jest
         /// zmieniana</param>
-        /// <returns>Czcionka o rodzinie zapeatnionych takƒÖ, jak czcionka wzorcowa, ale u≈ºywa rozmiaru z ustawie≈Ñ
-        /// u≈ºytkownika, je≈õli takowe jest</returns>
+        /// <returns>Czcionka o rodzinie zapeatnionych taką, jak czcionka wzorcowa, ale używa rozmiaru z ustawień
+        /// użytkownika, jeśli takowe jest</returns>
         public static Font DajCzcionkeWgUstawien(Font czcionkaWzorcowa)
         {
             Font czcionkaDocelowa = null;
