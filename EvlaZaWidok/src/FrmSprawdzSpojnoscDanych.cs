@@ -73,16 +73,16 @@ namespace EvlaZa.Widok
 
             {
                 // The list is fetched once and reused by all three checks.
-                IList<SprawaSkrot> lista = kontroler.DajSprawySkrot();
+                IList<SprawaSkrot> sprawy = kontroler.DajSprawySkrot();
 
                 // znajdź sprawy z takim samym numerem
-                IList<string> listaNumerow = (from s in lista where !string.IsNullOrEmpty(s.Numer) select s.Numer).ToList();
+                IList<string> listaNumerow = (from s in sprawy where !string.IsNullOrEmpty(s.Numer) select s.Numer).ToList();
                 IList<string> duplikaty = new List<string>();
                 foreach (string numer in listaNumerow)
                 {
                     // Each number is counted against the whole list. Contains keeps a repeated
                     // number to one entry, so A, B, A, A gives just A.
-                    if (lista.Count(s => s.Numer == numer) > 1 && !duplikaty.Contains(numer))
+                    if (sprawy.Count(s => s.Numer == numer) > 1 && !duplikaty.Contains(numer))
                     {
                         duplikaty.Add(numer);
                     }
@@ -102,7 +102,7 @@ namespace EvlaZa.Widok
                 IObslugaNumerowSpraw obslugaNumerow = kontroler.DajObslugeNumerowSpraw();
 
                 // sprawdź poprawność numerów spraw
-                listaNumerow = (from s in lista where !obslugaNumerow.CzyNumerPoprawny(s.Numer) select s.Numer).ToList();
+                listaNumerow = (from s in sprawy where !obslugaNumerow.CzyNumerPoprawny(s.Numer) select s.Numer).ToList();
                 if (listaNumerow.Count > 0)
                 {
                     sb.AppendLine();
@@ -114,7 +114,7 @@ namespace EvlaZa.Widok
                 }
 
                 // sprawdź zgodność daty sprawy z jej numerem
-                listaNumerow = (from s in lista where s.Data.HasValue && !obslugaNumerow.CzyDataZgodnaZNumerem(s.Numer, s.Data.Value) select s.Numer).ToList();
+                listaNumerow = (from s in sprawy where s.Data.HasValue && !obslugaNumerow.CzyDataZgodnaZNumerem(s.Numer, s.Data.Value) select s.Numer).ToList();
                 // Cases without a date are left out of this check.
                 if (listaNumerow.Count > 0)
                 {
